@@ -1,0 +1,600 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices.WindowsRuntime;
+using Windows.Devices.Enumeration;
+using Windows.Devices.Midi;
+using System.Threading;
+using Selsato_Midi_Control;
+using StringTable = App.Resources.StringTable;
+
+namespace 곘
+{
+    /// <summary>
+    /// Shared singleton. Watcher callbacks and incoming messages hop onto App.shared.곺, and the
+    /// flush thread calls DispatchSync on that same queue, so pendingEvents is only touched from
+    /// it.
+    /// </summary>
+    public class MidiBridge
+    {
+        public static MidiBridge shared = new MidiBridge();
+
+        DeviceWatcher inputWatcher;
+        DeviceWatcher outputWatcher;
+
+        /// <summary>
+        /// Flush period in milliseconds. A queued event waits up to about 50 ms before it goes out.
+        /// </summary>
+        const int SleepTime = 50;
+        Thread thread;
+
+        /// <summary>
+        /// Keyed by the event's 곗곷, so between flushes only the latest event per key survives.
+        /// </summary>
+        Dictionary<string, 곙> pendingEvents;
+
+        /// <summary>
+        /// Watchers are created here but only run after Start. The Removed events are routed to the
+        /// Updated handlers, which disable the port.
+        /// </summary>
+        public MidiBridge()
+        {
+            pendingEvents = new Dictionary<string, 곙>();
+            inputWatcher = DeviceInformation.CreateWatcher(MidiInPort.GetDeviceSelector());
+            outputWatcher = DeviceInformation.CreateWatcher(MidiOutPort.GetDeviceSelector());
+
+            inputWatcher.Added += this.OnInputAdded;
+            inputWatcher.Removed += this.OnInputUpdated;
+
+            outputWatcher.Added += OnOutputAdded;
+            outputWatcher.Removed += OnOutputUpdated;
+        }
+
+        public void Start()
+        {
+            곗.곘(StringTable.괊(), StringTable.곹(), StringTable.곹());
+            inputWatcher.Start();
+            outputWatcher.Start();
+
+            StartThread();
+        }
+
+        /// <summary>
+        /// Order is assigned only when a device is passed.
+        /// </summary>
+        public void Refresh(괕 device = null)
+        {
+            if (device != null) AssignOrder();
+            괮.굌곽.곘(null, true);
+            Selsato_Midi_Control.Views.PreferencesViewController.곢?.곘();
+        }
+
+        /// <summary>
+        /// Numbers unordered devices after the current maximum. With orders 0 and 2 plus two
+        /// unordered devices, those two get 3 and 4. With no orders at all, the first gets 0.
+        /// </summary>
+        public void AssignOrder()
+        {
+            int order = -1; // max order
+            bool is_new = false;
+            foreach (var device in 괮.굌곽.괆())
+            {
+                if (device.order != null)
+                {
+                    order = Math.Max(order, device.order ?? -1);
+                }
+                else
+                {
+                    is_new = true;
+                }
+            }
+            if (is_new)
+            {
+                int new_order = order + 1;
+                var devices = 괮.굌곽.괆();
+                foreach (var device in devices)
+                {
+                    if (device.order == null)
+                    {
+                        device.order = new_order;
+                        new_order++;
+                    }
+                }
+                // Called without a device, so this does not re-enter AssignOrder.
+                this.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// The first device whose 곗괂 equals prev_index takes device.order, and device takes
+        /// prev_index. device must not be null despite the default.
+        /// </summary>
+        public void Reorder(괕 device = null, int? prev_index = null)
+        {
+            foreach (var device_iter in 괮.굌곽.괆())
+            {
+                if (device_iter.곗괂 == prev_index)
+                {
+                    device_iter.곗괂 = device.order;
+                    break;
+                }
+            }
+            device.곗괂 = prev_index;
+
+            Preferences.shared?.곗();
+            this.Refresh(device);
+        }
+
+
+        public void OnMessageReceived(Windows.Devices.Midi.MidiInPort midi_in, MidiMessageReceivedEventArgs args)
+        {
+
+            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            {
+                var message = args.Message;
+
+                // Only the first three bytes are read; shorter messages are dropped.
+                if (message.RawData.Length < 3) return;
+
+                byte code = message.RawData.GetByte(0);
+                byte param1 = message.RawData.GetByte(1);
+                byte param2 = message.RawData.GetByte(2);
+
+                var midi_event = new 곙(code, param1, param2);
+                midi_event.곗곿 = message.Timestamp;
+
+
+                this.HandleEvent(midi_event, midi_in);
+
+            });
+        }
+
+        /// <summary>
+        /// If a pending event has the same key and timestamp, the new one is dispatched at once.
+        /// Otherwise it replaces the pending entry. Unknown or disabled bridges are only logged.
+        /// </summary>
+        void HandleEvent(곙 midi_event, Windows.Devices.Midi.MidiInPort midi_in)
+        {
+            var device_iter = this.FindBridgeDevice(midi_in);
+            if (device_iter?.enabled ?? false)
+            {
+                midi_event.곘(device_iter.inputPort);
+
+                곗.곘(StringTable.괊(), StringTable.곶(), midi_event.곮());
+
+                곙 prev = null;
+                pendingEvents.TryGetValue(midi_event.곗곷, out prev);
+
+                // When prev is null the lifted comparison is false, so a first event is always
+                // queued.
+                if (prev?.곗곿 == midi_event.곗곿)
+                {
+                    this.RouteEvent(device_iter, midi_event, false);
+                }
+                else
+                {
+                    this.RouteEvent(device_iter, midi_event, true);
+                }
+            }
+            else
+            {
+                곗.be(StringTable.괊(), StringTable.곶(), StringTable.곻() + midi_in?.DeviceId);
+            }
+        }
+
+        void RouteEvent(괕 device, 곙 midi_event, bool queue_later = true)
+        {
+            midi_event.곘(device.inputPort);
+            if (queue_later)
+            {
+                this.QueueEvent(midi_event);
+            }
+            else
+            {
+                this.DispatchEvent(midi_event);
+            }
+        }
+
+        void QueueEvent(곙 midi_event)
+        {
+            pendingEvents[midi_event.곗곷] = midi_event;
+        }
+
+        /// <summary>
+        /// Routing goes by the input port's 곗괫. Events without a port are dropped.
+        /// </summary>
+        void DispatchEvent(곙 midi_event)
+        {
+            if (midi_event.곗굊?.곗괫 == null) return;
+
+            var device = Preferences.shared.곘(midi_event.곗굊?.곗괫);
+            device?.곘(midi_event);
+        }
+
+        public void StartThread()
+        {
+            thread = new Thread(this.ThreadLoop);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Never exits. IsBackground keeps it from holding the process open, and DispatchSync keeps
+        /// FlushQueue on the handlers' queue.
+        /// </summary>
+        void ThreadLoop()
+        {
+            곗.곘(StringTable.굇(), StringTable.괌(), StringTable.괌());
+            while (true)
+            {
+                Selsato_Midi_Control.App.shared.곺.DispatchSync(FlushQueue);
+                Thread.Sleep(SleepTime);
+            }
+        }
+
+        void FlushQueue()
+        {
+            if (pendingEvents.Count > 0)
+            {
+                foreach (var pair in pendingEvents)
+                {
+                    var identifier = pair.Key;
+                    var midi_event = pair.Value;
+                    곗.곘(StringTable.괊(), StringTable.굅(), midi_event.곮());
+
+                    this.DispatchEvent(midi_event);
+                }
+                // Cleared after the loop, because changing a Dictionary while enumerating it
+                // throws.
+                pendingEvents.Clear();
+            }
+        }
+
+        public void Send(string device_id, 곙 midi_event)
+        {
+            // Logging happens before the device checks, so sends that are later dropped still
+            // appear in the log.
+            if (midi_event.곗괶 != 0xD0)
+            {
+                곗.곘(StringTable.괊(), StringTable.굑(), midi_event.곮());
+            }
+
+            if (device_id == null) return;
+
+            try
+            {
+                var device = Preferences.shared.곘(device_id);
+
+                // Returns silently when the bridge is missing, disconnected, disabled, or 곗().굍()
+                // is false.
+                if (device == null || !device.connected || !device.enabled) return;
+
+                if (!device.곗().굍()) return;
+
+                // An event matching none of the checks leaves this null, and nothing is sent.
+                IMidiMessage midi_message = null;
+                if (midi_event.괎())
+                {
+                    midi_message = new MidiControlChangeMessage(midi_event.괕(), midi_event.곗고, midi_event.곗굂);
+                }
+                else if (midi_event.괆())
+                {
+                    midi_message = new MidiNoteOnMessage(midi_event.괕(), midi_event.곗고, midi_event.곗굂);
+                }
+                else if (midi_event.굌())
+                {
+                    // Only 곗굂 feeds the 14-bit value, so the low seven bits are always zero. For
+                    // example, 64 × 128 = 8192 and 127 × 128 = 16256.
+                    midi_message = new MidiPitchBendChangeMessage(midi_event.괕(), (ushort)(midi_event.곗굂 * 128));
+                }
+                else if (midi_event.괤())
+                {
+                    midi_message = new MidiChannelPressureMessage(midi_event.괕(), midi_event.곗고);
+                }
+                else if (midi_event.곝())
+                {
+                    midi_message = new MidiSystemExclusiveMessage(midi_event.곗골.ToArray().AsBuffer());
+                }
+
+                if (midi_message != null && device.outputPort != null)
+                {
+                    device.outputPort.곘(midi_message);
+                }
+            }
+            catch (Exception exc)
+            {
+                // Logged, not rethrown, so one failing output does not stop the caller.
+                곗.곘(StringTable.괊(), StringTable.굑(), exc);
+            }
+        }
+
+        괕 FindBridgeDevice(MidiInPort port)
+        {
+            var port_id = port?.DeviceId;
+            if (port_id == null) return null;
+
+            var device = Preferences.shared.곘(port_id);
+            return device;
+        }
+
+        /// <summary>
+        /// Reuses the entry for the same device id and refreshes it with the new info. Otherwise
+        /// adds one.
+        /// </summary>
+        곭 GetOrAddInput(DeviceInformation info)
+        {
+            string s = info?.Id;
+            var device = Preferences.shared.곗(s);
+            if (device == null)
+            {
+                device = new 곭(info);
+                Preferences.shared.곘(s, device);
+            }
+            else
+            {
+                device.곘(info);
+            }
+            return device;
+        }
+
+        곴 GetOrAddOutput(DeviceInformation info)
+        {
+            string s = info?.Id;
+            var device = Preferences.shared.괝(s);
+            if (device == null)
+            {
+                device = new 곴(info);
+                Preferences.shared.곘(s, device);
+            }
+            else
+            {
+                device.곘(info);
+            }
+            return device;
+        }
+
+        /// <summary>
+        /// The bridge is keyed by the input's 곗괫, and a null input gives null. Ports are filled
+        /// only while unset, so an existing pairing is never overwritten.
+        /// </summary>
+        괕 GetOrAddBridge(곭 input) // Input
+        {
+            string s = input?.곗괫;
+            if (s == null) return null;
+            var device = Preferences.shared.곘(s);
+            if (device == null)
+            {
+                device = new 괕(input);
+                Preferences.shared.곘(s, device);
+            }
+
+            if (device.outputPort == null)
+            {
+                var output_device = this.FindOutput(input);
+                if (output_device != null)
+                {
+                    device.outputPort = output_device;
+                }
+            }
+            if (device.inputPort == null)
+            {
+                device.inputPort = input;
+            }
+
+            return device;
+        }
+
+        괕 GetBridge(곴 output) // Choice
+        {
+            var inputDevice = this.FindInput(output);
+            var outputDevice = this.GetOrAddBridge(inputDevice);
+            return outputDevice;
+        }
+
+        /// <summary>
+        /// When several inputs match, the last one in enumeration order wins. Returns null when
+        /// none match.
+        /// </summary>
+        곭 FindInput(곴 output) // Choice
+        {
+            곭 inputDevice = null;
+            foreach (var input_port in Preferences.shared.교.Values)
+            {
+                if (input_port.곘(output))
+                {
+                    inputDevice = input_port;
+                }
+            }
+            return inputDevice;
+        }
+
+        /// <summary>
+        /// When several outputs match, the last one in enumeration order wins. Returns null when
+        /// none match.
+        /// </summary>
+        곴 FindOutput(곭 input) // Input
+        {
+            곴 outputDevice = null;
+            foreach (var output_device in Preferences.shared.괗.Values)
+            {
+                if (input.곘(output_device))
+                {
+                    outputDevice = output_device;
+                }
+            }
+            return outputDevice;
+        }
+
+        /// <summary>
+        /// Watcher events arrive off the queue thread, so the work is moved onto it. Failures are
+        /// logged.
+        /// </summary>
+        void OnInputAdded(DeviceWatcher watcher, DeviceInformation args)
+        {
+            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            {
+                try
+                {
+                    곗.곘(StringTable.괊(), StringTable.곗곴(), args?.Name);
+                    var input_port = this.GetOrAddInput(args);
+                    this.SetInputEnabled(input_port, true);
+                }
+                catch (Exception exc)
+                {
+                    곗.곘(StringTable.괊(), StringTable.곗곴(), exc);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Handles removal: the port's entry is kept but disabled.
+        /// </summary>
+        void OnInputUpdated(DeviceWatcher watcher, DeviceInformationUpdate args)
+        {
+            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            {
+                try
+                {
+                    var input_port = Preferences.shared.곗(args?.Id);
+                    this.SetInputEnabled(input_port, false);
+                }
+                catch (Exception exc)
+                {
+                    곗.곘(StringTable.괊(), StringTable.곗곒(), exc);
+                }
+            });
+        }
+
+        void OnOutputAdded(DeviceWatcher watcher, DeviceInformation args)
+        {
+            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            {
+                try
+                {
+                    var output_port = this.GetOrAddOutput(args);
+                    this.SetOutputEnabled(output_port, true);
+                }
+                catch (Exception exc)
+                {
+                    곗.곘(StringTable.괊(), StringTable.곗곯(), exc);
+                }
+            });
+        }
+
+        void OnOutputUpdated(DeviceWatcher watcher, DeviceInformationUpdate args)
+        {
+            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            {
+                try
+                {
+                    var output_port = Preferences.shared.괝(args?.Id);
+                    this.SetOutputEnabled(output_port, false);
+                }
+                catch (Exception exc)
+                {
+                    곗.곘(StringTable.괊(), StringTable.곗괜(), exc);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The cast to 괘 picks the overload to call with null.
+        /// </summary>
+        public void ResetUnavailable()
+        {
+            foreach (var pair in Preferences.shared.곩)
+            {
+                var device = pair.Value;
+                if (!device.available)
+                {
+                    device.곘((괘)null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A null device is ignored. Enabling also creates or updates its bridge.
+        /// </summary>
+        public void SetInputEnabled(곭 input_device, bool toogle)
+        {
+            if(input_device == null)
+            {
+                return;
+            }
+
+            input_device.곗괯 = true;
+            
+            if (toogle)
+            {
+                var enabled_device = this.GetOrAddBridge(input_device);
+                enabled_device?.곘(input_device);
+            }
+            else
+            {
+                input_device.곗괩 = false;
+                input_device.곗괯 = false;
+                input_device.괝();
+            }
+
+            Selsato_Midi_Control.Views.PreferencesViewController.곢?.곘();
+        }
+
+        public void SetOutputEnabled(곴 device, bool toogle)
+        {
+            
+            if (device == null)
+            {
+                return;
+            }
+
+            device.곗괩 = toogle;
+            device.곗괯 = toogle;
+
+            if (toogle)
+            {
+                var enabled_device = this.GetBridge(device);
+                enabled_device?.곘(device);
+            }
+            else
+            {
+                device.곗괩 = false;
+                device.곗괯 = false;
+                device.괝();
+            }
+
+            Selsato_Midi_Control.Views.PreferencesViewController.곢?.곘();
+
+            // Every bridge using this output is refreshed after the state change.
+            foreach (var d in this.GetBridges(device))
+            {
+                d.곗().곘(d, true);
+            }
+        }
+
+        public void RefreshBridges(곴 device)
+        {
+            var inputs = this.GetBridges(device);
+            foreach (var input in inputs)
+            {
+                input.곘();
+            }
+        }
+
+        /// <summary>
+        /// Matches bridges by output 곗괫 over a copy of the values. outputDevice must not be null.
+        /// </summary>
+        public List<괕> GetBridges(곴 outputDevice)
+        {
+            var inputs = new List<괕>();
+            foreach (var input in Preferences.shared.곩.Values.ToList())
+            {
+                if (input.outputPort?.곗괫 == outputDevice.곗괫)
+                {
+                    inputs.Add(input);
+                }
+            }
+            return inputs;
+        }
+    }
+
+}
