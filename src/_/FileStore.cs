@@ -5,6 +5,9 @@ using System.Diagnostics;
 using Newtonsoft.Json;
 using Selsato_Midi_Control;
 using StringTable = App.Resources.StringTable;
+using Console = Selsato.Midi.Control.Console;
+using 곞 = 곘.DeviceStore;
+using 곮 = cc.Fader;
 
 namespace 곘
 {
@@ -20,10 +23,10 @@ namespace 곘
         /// order, and GetPathInDataFolder reads DataFolder.
         /// </summary>
         public static string DataFolder = GetDataFolder();
-        public static string LogFilePath = GetPathInDataFolder(StringTable.곬());
-        public static string StoreFilePath = GetPathInDataFolder(StringTable.곗());
-        public static string PreferencesFilePath = GetPathInDataFolder(StringTable.괋());
-        public static string ActiveStoreFilePath = GetPathInDataFolder(StringTable.괏());
+        public static string LogFilePath = GetPathInDataFolder(LogFileName);
+        public static string StoreFilePath = GetPathInDataFolder(DefaultFileName);
+        public static string PreferencesFilePath = GetPathInDataFolder(PreferencesFileName);
+        public static string ActiveStoreFilePath = GetPathInDataFolder(ExtraFileName);
 
         public const int FirstIndex = 0;
         public const int DefaultIndex = 0;
@@ -38,8 +41,8 @@ namespace 곘
 
         public static string GetDataFolder()
         {
-            string path = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            string file = path + StringTable.괞();
+            string path = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify);
+            string file = Path.Combine(path, AppName);
             return file;
         }
 
@@ -77,12 +80,12 @@ namespace 곘
                 if(!File.Exists(path))
                 {
                     EnsureDataFolder();
-                    File.WriteAllText(path, StringTable.곽());
+                    File.WriteAllText(path, StringTable.String70());
                 }
             }
             catch (Exception exc)
             {
-                곗.곘(StringTable.곚(), StringTable.괶(), exc);
+                Console.primary(StringTable.String71(), StringTable.String72(), exc);
             }
         }
 
@@ -98,7 +101,7 @@ namespace 곘
 
         public static string GetPathInDataFolder(string name)
         {
-            string file = DataFolder + StringTable.곲() + name;
+            string file = Path.Combine(DataFolder, name);
             return file;
         }
 
@@ -118,13 +121,13 @@ namespace 곘
 
                 // The throw lands in the catch below, so a negative 곗괊 gives the caller null, just
                 // as a missing file does.
-                if (preferences != null && preferences.곗괊 < 0) throw new Exception(StringTable.고());
+                if (preferences != null && preferences.version < 0) throw new Exception(StringTable.String73());
 
                 return preferences;
             }
             catch (Exception exc)
             {
-                곗.곘(StringTable.곚(), StringTable.굂(), exc);
+                Console.primary(StringTable.String71(), StringTable.String74(), exc);
             }
             return null;
         }
@@ -145,7 +148,7 @@ namespace 곘
             }
             catch (Exception exc)
             {
-                곗.곘(StringTable.곚(), StringTable.굂(), exc);
+                Console.primary(StringTable.String71(), StringTable.String74(), exc);
             }
             return null;
         }
@@ -162,7 +165,7 @@ namespace 곘
             }
             catch (Exception exc)
             {
-                곗.곘(StringTable.곚(), StringTable.굂(), exc);
+                Console.primary(StringTable.String71(), StringTable.String74(), exc);
             }
         }
 
@@ -191,14 +194,14 @@ namespace 곘
         {
             try
             {
-                string json = File.ReadAllText(StringTable.곷());
+                string json = File.ReadAllText(StringTable.String75());
                 return json;
             }
             catch (Exception exc)
             {
-                곗.곘(StringTable.곚(), StringTable.괮(), exc);
+                Console.primary(StringTable.String71(), StringTable.String76(), exc);
             }
-            return StringTable.굌();
+            return StringTable.String4();
         }
 
         /// <summary>
@@ -207,7 +210,7 @@ namespace 곘
         /// </summary>
         public static void StartLogging()
         {
-            if (!Preferences.shared.곮) return;
+            if (!Preferences.shared.logging) return;
             if (File.Exists(LogFilePath)) File.Delete(LogFilePath);
             EnsureDataFolder();
             // The listener is registered before the header lines so they land in the file, and
@@ -215,11 +218,11 @@ namespace 곘
             traceListener = new TextWriterTraceListener(LogFilePath);
             Trace.Listeners.Add(traceListener);
             Trace.AutoFlush = true;
-            곗.곘(StringTable.곚(), StringTable.굊(), DateTime.Today.ToString(StringTable.골()));
-            곗.곘(StringTable.곚(), StringTable.굊(), StringTable.곿() + 곗.괝());
-            곗.곘(StringTable.곚(), StringTable.굊(), StringTable.곫() + 곗.곘());
-            곗.곘(StringTable.곚(), StringTable.굊(), StringTable.굆() + 굊.굌곷.괕());
-            곗.곘(StringTable.곚(), StringTable.굊(), StringTable.굈() + 굊.굌곷.괄());
+            Console.primary(StringTable.String71(), StringTable.String77(), DateTime.Today.ToString(StringTable.String78()));
+            Console.primary(StringTable.String71(), StringTable.String77(), StringTable.String79() + Console.version());
+            Console.primary(StringTable.String71(), StringTable.String77(), StringTable.String80() + Console.os());
+            Console.primary(StringTable.String71(), StringTable.String77(), StringTable.String81() + Licenser.shared.isLicensed());
+            Console.primary(StringTable.String71(), StringTable.String77(), StringTable.String82() + Licenser.shared.trialDays());
         }
 
         /// <summary>
@@ -242,7 +245,7 @@ namespace 곘
             try
             {
                 DirectoryInfo di = new DirectoryInfo(DataFolder);
-                FileInfo[] filesInfo = di.GetFiles(StringTable.곖());
+                FileInfo[] filesInfo = di.GetFiles(StringTable.String83());
                 foreach (FileInfo fileInfo in filesInfo)
                 {
                     files.Add(fileInfo.Name);
@@ -250,7 +253,7 @@ namespace 곘
             }
             catch (Exception exc)
             {
-                곗.곘(StringTable.곚(), StringTable.굀(), exc);
+                Console.primary(StringTable.String71(), StringTable.String84(), exc);
             }
             return files;
         }

@@ -7,6 +7,13 @@ using Windows.Devices.Midi;
 using System.Threading;
 using Selsato_Midi_Control;
 using StringTable = App.Resources.StringTable;
+using Console = Selsato.Midi.Control.Console;
+using 곙 = cc.Messenger;
+using 괕 = Selsato.Midi.Control.PortInfo;
+using 곭 = Selsato.Midi.Control.InputPortInformation;
+using 곴 = Selsato.Midi.Control.OutputPortInformation;
+using 괘 = Selsato.Midi.Control.PortInformation;
+using 괮 = cc.Selsato_Mackie;
 
 namespace 곘
 {
@@ -52,7 +59,7 @@ namespace 곘
 
         public void Start()
         {
-            곗.곘(StringTable.괊(), StringTable.곹(), StringTable.곹());
+            Console.primary(StringTable.String88(), StringTable.String89(), StringTable.String89());
             inputWatcher.Start();
             outputWatcher.Start();
 
@@ -65,8 +72,8 @@ namespace 곘
         public void Refresh(괕 device = null)
         {
             if (device != null) AssignOrder();
-            괮.굌곽.곘(null, true);
-            Selsato_Midi_Control.Views.PreferencesViewController.곢?.곘();
+            괮.instance.activate(null, true);
+            Selsato_Midi_Control.Views.PreferencesViewController.shared?.refresh();
         }
 
         /// <summary>
@@ -77,7 +84,7 @@ namespace 곘
         {
             int order = -1; // max order
             bool is_new = false;
-            foreach (var device in 괮.굌곽.괆())
+            foreach (var device in 괮.instance.devices())
             {
                 if (device.order != null)
                 {
@@ -91,7 +98,7 @@ namespace 곘
             if (is_new)
             {
                 int new_order = order + 1;
-                var devices = 괮.굌곽.괆();
+                var devices = 괮.instance.devices();
                 foreach (var device in devices)
                 {
                     if (device.order == null)
@@ -111,17 +118,17 @@ namespace 곘
         /// </summary>
         public void Reorder(괕 device = null, int? prev_index = null)
         {
-            foreach (var device_iter in 괮.굌곽.괆())
+            foreach (var device_iter in 괮.instance.devices())
             {
-                if (device_iter.곗괂 == prev_index)
+                if (device_iter._order == prev_index)
                 {
-                    device_iter.곗괂 = device.order;
+                    device_iter._order = device.order;
                     break;
                 }
             }
-            device.곗괂 = prev_index;
+            device._order = prev_index;
 
-            Preferences.shared?.곗();
+            Preferences.shared?.Save();
             this.Refresh(device);
         }
 
@@ -129,7 +136,7 @@ namespace 곘
         public void OnMessageReceived(Windows.Devices.Midi.MidiInPort midi_in, MidiMessageReceivedEventArgs args)
         {
 
-            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(delegate
             {
                 var message = args.Message;
 
@@ -141,7 +148,7 @@ namespace 곘
                 byte param2 = message.RawData.GetByte(2);
 
                 var midi_event = new 곙(code, param1, param2);
-                midi_event.곗곿 = message.Timestamp;
+                midi_event.timestamp = message.Timestamp;
 
 
                 this.HandleEvent(midi_event, midi_in);
@@ -158,16 +165,16 @@ namespace 곘
             var device_iter = this.FindBridgeDevice(midi_in);
             if (device_iter?.enabled ?? false)
             {
-                midi_event.곘(device_iter.inputPort);
+                midi_event.port = device_iter.inputPort;
 
-                곗.곘(StringTable.괊(), StringTable.곶(), midi_event.곮());
+                Console.primary(StringTable.String88(), StringTable.String90(), midi_event.ToString());
 
                 곙 prev = null;
-                pendingEvents.TryGetValue(midi_event.곗곷, out prev);
+                pendingEvents.TryGetValue(midi_event.key, out prev);
 
                 // When prev is null the lifted comparison is false, so a first event is always
                 // queued.
-                if (prev?.곗곿 == midi_event.곗곿)
+                if (prev?.timestamp == midi_event.timestamp)
                 {
                     this.RouteEvent(device_iter, midi_event, false);
                 }
@@ -178,13 +185,13 @@ namespace 곘
             }
             else
             {
-                곗.be(StringTable.괊(), StringTable.곶(), StringTable.곻() + midi_in?.DeviceId);
+                Console.error(StringTable.String88(), StringTable.String90(), StringTable.String91() + midi_in?.DeviceId);
             }
         }
 
         void RouteEvent(괕 device, 곙 midi_event, bool queue_later = true)
         {
-            midi_event.곘(device.inputPort);
+            midi_event.port = device.inputPort;
             if (queue_later)
             {
                 this.QueueEvent(midi_event);
@@ -197,7 +204,7 @@ namespace 곘
 
         void QueueEvent(곙 midi_event)
         {
-            pendingEvents[midi_event.곗곷] = midi_event;
+            pendingEvents[midi_event.key] = midi_event;
         }
 
         /// <summary>
@@ -205,10 +212,10 @@ namespace 곘
         /// </summary>
         void DispatchEvent(곙 midi_event)
         {
-            if (midi_event.곗굊?.곗괫 == null) return;
+            if (midi_event.port?.id == null) return;
 
-            var device = Preferences.shared.곘(midi_event.곗굊?.곗괫);
-            device?.곘(midi_event);
+            var device = Preferences.shared.bridge(midi_event.port?.id);
+            device?.write(midi_event);
         }
 
         public void StartThread()
@@ -224,10 +231,10 @@ namespace 곘
         /// </summary>
         void ThreadLoop()
         {
-            곗.곘(StringTable.굇(), StringTable.괌(), StringTable.괌());
+            Console.primary(StringTable.String92(), StringTable.String93(), StringTable.String93());
             while (true)
             {
-                Selsato_Midi_Control.App.shared.곺.DispatchSync(FlushQueue);
+                Selsato_Midi_Control.App.shared.dispatchQueue.DispatchSync(FlushQueue);
                 Thread.Sleep(SleepTime);
             }
         }
@@ -240,7 +247,7 @@ namespace 곘
                 {
                     var identifier = pair.Key;
                     var midi_event = pair.Value;
-                    곗.곘(StringTable.괊(), StringTable.굅(), midi_event.곮());
+                    Console.primary(StringTable.String88(), StringTable.String95(), midi_event.ToString());
 
                     this.DispatchEvent(midi_event);
                 }
@@ -254,57 +261,57 @@ namespace 곘
         {
             // Logging happens before the device checks, so sends that are later dropped still
             // appear in the log.
-            if (midi_event.곗괶 != 0xD0)
+            if (midi_event.status != 0xD0)
             {
-                곗.곘(StringTable.괊(), StringTable.굑(), midi_event.곮());
+                Console.primary(StringTable.String88(), StringTable.String94(), midi_event.ToString());
             }
 
             if (device_id == null) return;
 
             try
             {
-                var device = Preferences.shared.곘(device_id);
+                var device = Preferences.shared.bridge(device_id);
 
                 // Returns silently when the bridge is missing, disconnected, disabled, or 곗().굍()
                 // is false.
                 if (device == null || !device.connected || !device.enabled) return;
 
-                if (!device.곗().굍()) return;
+                if (!device.writerTother().is_enabled()) return;
 
                 // An event matching none of the checks leaves this null, and nothing is sent.
                 IMidiMessage midi_message = null;
-                if (midi_event.괎())
+                if (midi_event.isCC())
                 {
-                    midi_message = new MidiControlChangeMessage(midi_event.괕(), midi_event.곗고, midi_event.곗굂);
+                    midi_message = new MidiControlChangeMessage(midi_event.channel(), midi_event.data1, midi_event.data2);
                 }
-                else if (midi_event.괆())
+                else if (midi_event.isNote())
                 {
-                    midi_message = new MidiNoteOnMessage(midi_event.괕(), midi_event.곗고, midi_event.곗굂);
+                    midi_message = new MidiNoteOnMessage(midi_event.channel(), midi_event.data1, midi_event.data2);
                 }
-                else if (midi_event.굌())
+                else if (midi_event.isPitchBend())
                 {
                     // Only 곗굂 feeds the 14-bit value, so the low seven bits are always zero. For
                     // example, 64 × 128 = 8192 and 127 × 128 = 16256.
-                    midi_message = new MidiPitchBendChangeMessage(midi_event.괕(), (ushort)(midi_event.곗굂 * 128));
+                    midi_message = new MidiPitchBendChangeMessage(midi_event.channel(), (ushort)(midi_event.data2 * 128));
                 }
-                else if (midi_event.괤())
+                else if (midi_event.isChannelPressure())
                 {
-                    midi_message = new MidiChannelPressureMessage(midi_event.괕(), midi_event.곗고);
+                    midi_message = new MidiChannelPressureMessage(midi_event.channel(), midi_event.data1);
                 }
-                else if (midi_event.곝())
+                else if (midi_event.isSysex())
                 {
-                    midi_message = new MidiSystemExclusiveMessage(midi_event.곗골.ToArray().AsBuffer());
+                    midi_message = new MidiSystemExclusiveMessage(midi_event.bytes.ToArray().AsBuffer());
                 }
 
                 if (midi_message != null && device.outputPort != null)
                 {
-                    device.outputPort.곘(midi_message);
+                    device.outputPort.send(midi_message);
                 }
             }
             catch (Exception exc)
             {
                 // Logged, not rethrown, so one failing output does not stop the caller.
-                곗.곘(StringTable.괊(), StringTable.굑(), exc);
+                Console.primary(StringTable.String88(), StringTable.String94(), exc);
             }
         }
 
@@ -313,7 +320,7 @@ namespace 곘
             var port_id = port?.DeviceId;
             if (port_id == null) return null;
 
-            var device = Preferences.shared.곘(port_id);
+            var device = Preferences.shared.bridge(port_id);
             return device;
         }
 
@@ -324,15 +331,15 @@ namespace 곘
         곭 GetOrAddInput(DeviceInformation info)
         {
             string s = info?.Id;
-            var device = Preferences.shared.곗(s);
+            var device = Preferences.shared.inputPort(s);
             if (device == null)
             {
                 device = new 곭(info);
-                Preferences.shared.곘(s, device);
+                Preferences.shared.add(s, device);
             }
             else
             {
-                device.곘(info);
+                device.setupDeviceInformation(info);
             }
             return device;
         }
@@ -340,15 +347,15 @@ namespace 곘
         곴 GetOrAddOutput(DeviceInformation info)
         {
             string s = info?.Id;
-            var device = Preferences.shared.괝(s);
+            var device = Preferences.shared.outputPort(s);
             if (device == null)
             {
                 device = new 곴(info);
-                Preferences.shared.곘(s, device);
+                Preferences.shared.add(s, device);
             }
             else
             {
-                device.곘(info);
+                device.setupDeviceInformation(info);
             }
             return device;
         }
@@ -359,13 +366,13 @@ namespace 곘
         /// </summary>
         괕 GetOrAddBridge(곭 input) // Input
         {
-            string s = input?.곗괫;
+            string s = input?.id;
             if (s == null) return null;
-            var device = Preferences.shared.곘(s);
+            var device = Preferences.shared.bridge(s);
             if (device == null)
             {
                 device = new 괕(input);
-                Preferences.shared.곘(s, device);
+                Preferences.shared.add(s, device);
             }
 
             if (device.outputPort == null)
@@ -398,9 +405,9 @@ namespace 곘
         곭 FindInput(곴 output) // Choice
         {
             곭 inputDevice = null;
-            foreach (var input_port in Preferences.shared.교.Values)
+            foreach (var input_port in Preferences.shared.inputs.Values)
             {
-                if (input_port.곘(output))
+                if (input_port.areSame(output))
                 {
                     inputDevice = input_port;
                 }
@@ -415,9 +422,9 @@ namespace 곘
         곴 FindOutput(곭 input) // Input
         {
             곴 outputDevice = null;
-            foreach (var output_device in Preferences.shared.괗.Values)
+            foreach (var output_device in Preferences.shared.outputs.Values)
             {
-                if (input.곘(output_device))
+                if (input.areSame(output_device))
                 {
                     outputDevice = output_device;
                 }
@@ -431,17 +438,17 @@ namespace 곘
         /// </summary>
         void OnInputAdded(DeviceWatcher watcher, DeviceInformation args)
         {
-            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(delegate
             {
                 try
                 {
-                    곗.곘(StringTable.괊(), StringTable.곗곴(), args?.Name);
+                    Console.primary(StringTable.String88(), StringTable.String169(), args?.Name);
                     var input_port = this.GetOrAddInput(args);
                     this.SetInputEnabled(input_port, true);
                 }
                 catch (Exception exc)
                 {
-                    곗.곘(StringTable.괊(), StringTable.곗곴(), exc);
+                    Console.primary(StringTable.String88(), StringTable.String169(), exc);
                 }
             });
         }
@@ -451,23 +458,23 @@ namespace 곘
         /// </summary>
         void OnInputUpdated(DeviceWatcher watcher, DeviceInformationUpdate args)
         {
-            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(delegate
             {
                 try
                 {
-                    var input_port = Preferences.shared.곗(args?.Id);
+                    var input_port = Preferences.shared.inputPort(args?.Id);
                     this.SetInputEnabled(input_port, false);
                 }
                 catch (Exception exc)
                 {
-                    곗.곘(StringTable.괊(), StringTable.곗곒(), exc);
+                    Console.primary(StringTable.String88(), StringTable.String170(), exc);
                 }
             });
         }
 
         void OnOutputAdded(DeviceWatcher watcher, DeviceInformation args)
         {
-            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(delegate
             {
                 try
                 {
@@ -476,23 +483,23 @@ namespace 곘
                 }
                 catch (Exception exc)
                 {
-                    곗.곘(StringTable.괊(), StringTable.곗곯(), exc);
+                    Console.primary(StringTable.String88(), StringTable.String171(), exc);
                 }
             });
         }
 
         void OnOutputUpdated(DeviceWatcher watcher, DeviceInformationUpdate args)
         {
-            Selsato_Midi_Control.App.shared.곺.DispatchAsync(delegate
+            Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(delegate
             {
                 try
                 {
-                    var output_port = Preferences.shared.괝(args?.Id);
+                    var output_port = Preferences.shared.outputPort(args?.Id);
                     this.SetOutputEnabled(output_port, false);
                 }
                 catch (Exception exc)
                 {
-                    곗.곘(StringTable.괊(), StringTable.곗괜(), exc);
+                    Console.primary(StringTable.String88(), StringTable.String172(), exc);
                 }
             });
         }
@@ -502,12 +509,12 @@ namespace 곘
         /// </summary>
         public void ResetUnavailable()
         {
-            foreach (var pair in Preferences.shared.곩)
+            foreach (var pair in Preferences.shared.bridges)
             {
                 var device = pair.Value;
                 if (!device.available)
                 {
-                    device.곘((괘)null);
+                    device.setup((괘)null);
                 }
             }
         }
@@ -522,21 +529,21 @@ namespace 곘
                 return;
             }
 
-            input_device.곗괯 = true;
+            input_device.connected = true;
             
             if (toogle)
             {
                 var enabled_device = this.GetOrAddBridge(input_device);
-                enabled_device?.곘(input_device);
+                enabled_device?.setup(input_device);
             }
             else
             {
-                input_device.곗괩 = false;
-                input_device.곗괯 = false;
-                input_device.괝();
+                input_device.available = false;
+                input_device.connected = false;
+                input_device.closePort();
             }
 
-            Selsato_Midi_Control.Views.PreferencesViewController.곢?.곘();
+            Selsato_Midi_Control.Views.PreferencesViewController.shared?.refresh();
         }
 
         public void SetOutputEnabled(곴 device, bool toogle)
@@ -547,27 +554,27 @@ namespace 곘
                 return;
             }
 
-            device.곗괩 = toogle;
-            device.곗괯 = toogle;
+            device.available = toogle;
+            device.connected = toogle;
 
             if (toogle)
             {
                 var enabled_device = this.GetBridge(device);
-                enabled_device?.곘(device);
+                enabled_device?.setup(device);
             }
             else
             {
-                device.곗괩 = false;
-                device.곗괯 = false;
-                device.괝();
+                device.available = false;
+                device.connected = false;
+                device.closePort();
             }
 
-            Selsato_Midi_Control.Views.PreferencesViewController.곢?.곘();
+            Selsato_Midi_Control.Views.PreferencesViewController.shared?.refresh();
 
             // Every bridge using this output is refreshed after the state change.
             foreach (var d in this.GetBridges(device))
             {
-                d.곗().곘(d, true);
+                d.writerTother().activate(d, true);
             }
         }
 
@@ -576,7 +583,7 @@ namespace 곘
             var inputs = this.GetBridges(device);
             foreach (var input in inputs)
             {
-                input.곘();
+                input.write();
             }
         }
 
@@ -586,9 +593,9 @@ namespace 곘
         public List<괕> GetBridges(곴 outputDevice)
         {
             var inputs = new List<괕>();
-            foreach (var input in Preferences.shared.곩.Values.ToList())
+            foreach (var input in Preferences.shared.bridges.Values.ToList())
             {
-                if (input.outputPort?.곗괫 == outputDevice.곗괫)
+                if (input.outputPort?.id == outputDevice.id)
                 {
                     inputs.Add(input);
                 }

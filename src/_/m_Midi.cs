@@ -1,4 +1,15 @@
 using System.Collections.Generic;
+using cc;
+using StringTable = App.Resources.StringTable;
+using 곮 = cc.Fader;
+using 곥 = cc.Button_Mackie;
+using 괛 = cc.Value_Mackie;
+using 곖 = cc.Touch_Button_Mackie;
+using 곯 = cc.Page_Mackie;
+using 곔 = cc.Mackie_part;
+using 괕 = Selsato.Midi.Control.PortInfo;
+using 굃 = cc.Mackie_protocol;
+using 괮 = cc.Selsato_Mackie;
 
 using System;
 
@@ -57,31 +68,31 @@ namespace 곘
             int position=channel+Offset;
 
             //MIDI
-            TitleOut=굃.곘((byte)channel,false,device);
-            NameOut=굃.곘((byte)channel,true,device);
+            TitleOut=굃.display((byte)channel,false,device);
+            NameOut=굃.display((byte)channel,true,device);
             // Hardware endpoints for this strip; every one of them takes the channel number, so
             // each instance talks to one physical strip.
-            VPot=굃.곘(0xB0,0x10,(byte)channel,device);
-            VPotButton=굃.곗(0x90,0x20,(byte)channel,device);
-            RecButton=굃.곗(0x90,0x00,(byte)channel,device);
-            SoloButton=굃.곗(0x90,0x08,(byte)channel,device);
-            MuteButton=굃.곗(0x90,0x10,(byte)channel,device);
-            SelectButton=굃.곗(0x90,0x18,(byte)channel,device);
-            Fader=굃.괝(0xE0, 0, (byte)channel,device);
-            FaderTouch=굃.곗(0x90,0x68,(byte)channel,device);
+            VPot=굃.led(0xB0,0x10,(byte)channel,device);
+            VPotButton=굃.button(0x90,0x20,(byte)channel,device);
+            RecButton=굃.button(0x90,0x00,(byte)channel,device);
+            SoloButton=굃.button(0x90,0x08,(byte)channel,device);
+            MuteButton=굃.button(0x90,0x10,(byte)channel,device);
+            SelectButton=굃.button(0x90,0x18,(byte)channel,device);
+            Fader=굃.fader(0xE0, 0, (byte)channel,device);
+            FaderTouch=굃.button(0x90,0x68,(byte)channel,device);
             
             // The meter has one outbound and one inbound endpoint, both with status 0xD0.
-            MeterOut=굃.곘(0xD0,(byte)channel,device);
-            MeterIn=굃.곗(0xD0,(byte)channel,device);
+            MeterOut=굃.meter(0xD0,(byte)channel,device);
+            MeterIn=굃.meter_peak(0xD0,(byte)channel,device);
 
             // The offset goes into the format, so blocks with different offsets get different
             // titles for the same channel number.
-            string title=string.Format(a.aw.곗곬(),a.aw.곗괋(),a.aw.곗괏(),offset,a.aw.곗괊());
+            string title=string.Format(StringTable.String213(),Selsato_Mackie.type_name,StringTable.String215(),offset,ChannelBlock.ChannelKey);
 
-            TitleControl=new 곥(string.Format(a.aw.곗곹(),title,channel),a.aw.곗곶(),a.aw.곗곶(),new 괛(),false,null,null,true,true);
-            SelectControl=new 곥(a.aw.곗괋(),a.aw.곗곻(),null,괮.굌괵,false,null,position);
-            RecControl=new 곥(a.aw.곗괋(),a.aw.곗굇(),null,괮.굌괒,false,null,position);
-            SectionControl=new 곥(string.Format(a.aw.곗곹(),title,channel),a.aw.곗괌(),null,SectionSource,false,null,null,true,true);
+            TitleControl=new 곥(string.Format(StringTable.String217(),title,channel),ChannelBlock.NameKey,ChannelBlock.NameKey,new 괛(),false,null,null,true,true);
+            SelectControl=new 곥(Selsato_Mackie.type_name,ChannelBlock.SelectKey,null,괮.page_range,false,null,position);
+            RecControl=new 곥(Selsato_Mackie.type_name,ChannelBlock.SelectSectionKey,null,괮.layer_range,false,null,position);
+            SectionControl=new 곥(string.Format(StringTable.String217(),title,channel),ChannelBlock.TitleKey,null,SectionSource,false,null,null,true,true);
 
             // Built from the raw channel and offset. The touch control's title and value sources
             // are set on every Update.
@@ -96,7 +107,7 @@ namespace 곘
             // Unlike Update, an unset bank offset is not treated as zero: the record control
             // receives null, so it has no strip position until a bank offset exists.
             int position=Channel+Offset;
-            int? bankOffset=괮.굌괣.곝괂;
+            int? bankOffset=괮.channel_range.value;
             int? value;
             if(!bankOffset.HasValue) {
                 value=null;
@@ -104,7 +115,7 @@ namespace 곘
                 value=position+bankOffset.GetValueOrDefault();
             }
             
-            RecControl.곘(value);
+            RecControl.value = value;
         }
 
         //---------------------------------------------------------------------
@@ -127,14 +138,14 @@ namespace 곘
             // Index of the mixer strip this hardware strip shows: channel plus block offset plus
             // the current bank offset; an unset bank offset counts as zero here. Example: channel
             // 3, offset 8, bank 16 gives strip 27.
-            int index = Channel+Offset+괮.굌괣.곝괂.GetValueOrDefault();
+            int index = Channel+Offset+괮.channel_range.value.GetValueOrDefault();
             // Computed from a second bank offset; nothing below reads it.
-            int secondaryIndex = Channel+Offset+괮.굌곛.곝괂.GetValueOrDefault();
+            int secondaryIndex = Channel+Offset+괮.bank_range.value.GetValueOrDefault();
 
             곯 track;
-            track=괮.굌곽.곗(index);
+            track=괮.instance.page_at(index);
 
-            곥 nameControl=track?.곘(a.aw.곗괢());
+            곥 nameControl=track?.get_button(StringTable.String196());
             곥 primaryControl=null;
             곥 selectControl=null;
             곥 titleSource=null;
@@ -142,40 +153,40 @@ namespace 곘
             string sectionText=null;
 
             string section;
-            string currentSection=괮.굌곥.곝괻;
+            string currentSection=괮.mode_button.state;
             section=currentSection;
 
             // The current section decides which track controls feed the knob, fader and name line,
             // and whether the title shows the track or the section label.
-            if(section==a.aw.곗굑()) {
-                primaryControl=track?.곘(a.aw.곗괢());
+            if(section==AssignBlock.TrackKey) {
+                primaryControl=track?.get_button(StringTable.String196());
 
-                selectControl=track?.곘(a.aw.곗괖());
-
-                titleSource=TitleControl;
-                valueSource=track?.곘(a.aw.곗괢());
-            } else if(section==a.aw.곗굅()) {
-                primaryControl=track?.곘(a.aw.곗곷());
-
-                selectControl=track?.곘(a.aw.곗괶());
+                selectControl=track?.get_button(StringTable.String225());
 
                 titleSource=TitleControl;
-            } else if(section==a.aw.곗곰()) {
+                valueSource=track?.get_button(StringTable.String196());
+            } else if(section==AssignBlock.PansKey) {
+                primaryControl=track?.get_button(StringTable.String203());
+
+                selectControl=track?.get_button(StringTable.String200());
+
+                titleSource=TitleControl;
+            } else if(section==AssignBlock.PreampKey) {
                 titleSource=SectionControl;
                 // Only strips 0 to 2, after channel, offset and bank are added, get a control in
                 // this section; any other index leaves the primary control and label null.
                 switch(index) {
                     case 0:
-                    primaryControl=괮.굌괰?.곘(a.aw.곗괦());
-                    sectionText=a.aw.곗괦();
+                    primaryControl=괮.current_page?.get_button(StringTable.String226());
+                    sectionText=StringTable.String226();
                     break;
                     case 1:
-                    primaryControl=괮.굌괰?.곘(a.aw.곗곜());
-                    sectionText=a.aw.곗곜();
+                    primaryControl=괮.current_page?.get_button(StringTable.String227());
+                    sectionText=StringTable.String227();
                     break;
                     case 2:
-                    primaryControl=괮.굌괰?.곘(a.aw.곗곕());
-                    sectionText=a.aw.곗곕();
+                    primaryControl=괮.current_page?.get_button(StringTable.String228());
+                    sectionText=StringTable.String228();
                     break;
                 }
             } else {
@@ -189,16 +200,16 @@ namespace 곘
             // The touch control is loaded with its title and value sources before FaderTouch is
             // sent, so a touch reports the sources of the current section and not those of the
             // last update.
-            TouchControl.굌괪=titleSource;
-            TouchControl.굌곣=valueSource;
+            TouchControl.title_source=titleSource;
+            TouchControl.value_source=valueSource;
             this.Send(FaderTouch,TouchControl,force);
 
             //-------------------
             // Title in/out
             //-------------------
-            if(괮.굌곾&&!괮.굌곳.곝괫) {
+            if(괮.shift_pressed&&!괮.vertical_fader.on) {
                 titleSource=TitleControl;
-                valueSource=track?.곘(a.aw.곗괢());
+                valueSource=track?.get_button(StringTable.String196());
             }
 
             //-------------------
@@ -209,7 +220,7 @@ namespace 곘
 
             // When 곝괫 is set, the knob and fader swap roles: the knob drives the control chosen by
             // 곗괢 and the fader drives the section's primary control.
-            if(괮.굌곳.곝괫) {
+            if(괮.vertical_fader.on) {
                 this.Send(VPot,nameControl,force);
                 this.Send(Fader,primaryControl,force);
             } else {
@@ -220,23 +231,23 @@ namespace 곘
             // The knob press uses the section's select control and falls back to the primary
             // control when the section sets none.
             this.Send(VPotButton,selectControl??primaryControl,force);
-            this.Send(MeterOut,track?.곘(a.aw.곗괐()),force);
+            this.Send(MeterOut,track?.get_button(StringTable.String184()),force);
             this.Send(SelectButton,SelectControl,force);
             this.Send(RecButton,RecControl,force);
-            this.Send(SoloButton,track?.곘(a.aw.곗괺()),force);
-            this.Send(MuteButton,track?.곘(a.aw.곗괟()),force);
+            this.Send(SoloButton,track?.get_button(StringTable.String229()),force);
+            this.Send(MuteButton,track?.get_button(StringTable.String230()),force);
 
             // Null when the index has no track, so the title control is cleared for an empty
             // strip.
-            string trackName=track!=null?track.곲().Replace(a.aw.곗괃(),a.aw.굌()):null;
+            string trackName=track!=null?track.get_name().Replace(StringTable.String231(),StringTable.String4()):null;
 
-            TitleControl.곘(trackName,false);
+            TitleControl.set_value(trackName,false);
 
             // The section label is written only when this strip's title line shows the section
             // control. A label chosen in the switch wins over the primary control's text.
             if(ReferenceEquals(titleSource,SectionControl)) {
-                sectionText=sectionText??primaryControl?.곩();
-                SectionControl.곘(sectionText,false);
+                sectionText=sectionText??primaryControl?.get_label();
+                SectionControl.set_value(sectionText,false);
             }
         }
     }
@@ -259,7 +270,7 @@ namespace 곘
         /// <summary>
         /// The blocks in the order they are listed; Master comes first and Shift last.
         /// </summary>
-        public override List<MidiBlock> 곘()
+        public override List<MidiBlock> blocks()
         {
             return new List<MidiBlock>{(MidiBlock)Master,
                                 (MidiBlock)Assign,
@@ -282,15 +293,15 @@ namespace 곘
 
         public MasterFaderBlock()
         {
-            this.Fader=굃.괝(0xE8,0,0,null);
-            this.FaderTouch=굃.곗(0x90,0x70,0,null);
+            this.Fader=굃.fader(0xE8,0,0,null);
+            this.FaderTouch=굃.button(0x90,0x70,0,null);
         }
 
         public override void Update(bool force)
         {
             // The master fader follows the 곗괢 control of the track returned by 괤(), or gets null
             // when there is none.
-            this.Send(Fader,괮.굌곽.괤()?.곘(a.aw.곗괢()),force);
+            this.Send(Fader,괮.instance.selected_layer()?.get_button(StringTable.String196()),force);
         }
     }
     //---------------------------------------------------------------------
@@ -330,25 +341,25 @@ namespace 곘
 
         public AssignBlock()
         {
-            this.PanGainButton=굃.곗(0x90,0x28,0,null);
-            this.SendButton=굃.곗(0x90,0x29,0,null);
-            this.PluginsButton=굃.곗(0x90,0x2A,0,null);
-            this.DynamicsButton=굃.곗(0x90,0x2C,0,null);
-            this.InputsButton=굃.곗(0x90,0x2D,0,null);
-            this.EqButton=굃.곗(0x90,0x2B,0,null);
-            this.PanButton=굃.곗(0x90,0x4B,0,null);
-            this.GainButton=굃.곗(0x90,0x49,0,null);
-            this.SkipBackButton=굃.곗(0x90,0x4A,0,null);
+            this.PanGainButton=굃.button(0x90,0x28,0,null);
+            this.SendButton=굃.button(0x90,0x29,0,null);
+            this.PluginsButton=굃.button(0x90,0x2A,0,null);
+            this.DynamicsButton=굃.button(0x90,0x2C,0,null);
+            this.InputsButton=굃.button(0x90,0x2D,0,null);
+            this.EqButton=굃.button(0x90,0x2B,0,null);
+            this.PanButton=굃.button(0x90,0x4B,0,null);
+            this.GainButton=굃.button(0x90,0x49,0,null);
+            this.SkipBackButton=굃.button(0x90,0x4A,0,null);
             
-            // All six section controls share one source, 괮.굌곥, and differ only in the section
+            // All six section controls share one source, 괮.mode_button, and differ only in the section
             // value each one stands for. The channel strips read the current section from the same
             // source.
-            this.Section1Control=new 곥(a.aw.곗괋(),a.aw.곗괨(),null,괮.굌곥,false,null,a.aw.곗굑());
-            this.Section2Control=new 곥(a.aw.곗괋(),a.aw.곗괨(),null,괮.굌곥,false,null,a.aw.곗괁());
-            this.Section3Control=new 곥(a.aw.곗괋(),a.aw.곗괨(),null,괮.굌곥,false,null,a.aw.곗굅());
-            this.Section4Control=new 곥(a.aw.곗괋(),a.aw.곗괨(),null,괮.굌곥,false,null,a.aw.곗괙());
-            this.Section5Control=new 곥(a.aw.곗괋(),a.aw.곗괨(),null,괮.굌곥,false,null,a.aw.곗곰());
-            this.Section6Control=new 곥(a.aw.곗괋(),a.aw.곗괨(),null,괮.굌곥,false,null,a.aw.곗괪());
+            this.Section1Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.TrackKey);
+            this.Section2Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.SendsKey);
+            this.Section3Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.PansKey);
+            this.Section4Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.PluginsKey);
+            this.Section5Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.PreampKey);
+            this.Section6Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.GainsKey);
         }
 
         public override List<곥> CreateControls()
@@ -366,7 +377,7 @@ namespace 곘
             // When 굌괢 is set, the older button layout is used and only sections 1 and 3 are bound;
             // otherwise sections 1, 3 and 5 go to the newer buttons. Sections 2, 4 and 6 are never
             // sent from here.
-            if(괮.굌괢) {
+            if(괮.only_faders) {
                 // Legacy Buttons
                 this.Send(GainButton,Section1Control,force);
                 this.Send(PanButton,Section3Control,force);
@@ -396,14 +407,14 @@ namespace 곘
 
         public FlipBlock()
         {
-            this.BankLeftButton=굃.곗(0x90,0x2E,0,null);
-            this.BankRightButton=굃.곗(0x90,0x2F,0,null);
-            this.ChannelLeftButton=굃.곗(0x90,0x30,0,null);
-            this.ChannelRightButton=굃.곗(0x90,0x31,0,null);
-            this.FlipButton=굃.곗(0x90,0x32,0,null);
-            this.AltFlipButton=굃.곗(0x90,0x48,0,null);
+            this.BankLeftButton=굃.button(0x90,0x2E,0,null);
+            this.BankRightButton=굃.button(0x90,0x2F,0,null);
+            this.ChannelLeftButton=굃.button(0x90,0x30,0,null);
+            this.ChannelRightButton=굃.button(0x90,0x31,0,null);
+            this.FlipButton=굃.button(0x90,0x32,0,null);
+            this.AltFlipButton=굃.button(0x90,0x48,0,null);
 
-            this.FlipControl=new 곥(a.aw.곗괋(),a.aw.곗곣(),null,괮.굌곳,false,null,null);
+            this.FlipControl=new 곥(Selsato_Mackie.type_name,FlipBlock.FlipKey,null,괮.vertical_fader,false,null,null);
         }
 
         public override List<곥> CreateControls()
@@ -423,7 +434,7 @@ namespace 곘
 
             // When 굌괿 is set, the alternate flip button mirrors the same flip control as the main
             // one.
-            if(괮.굌괿) {
+            if(괮.only_pages) {
                 this.Send(this.AltFlipButton,FlipControl,force);
             }
         }
@@ -465,28 +476,28 @@ namespace 곘
         
         public ViewBlock()
         {
-            this.GlobalButton=굃.곗(0x90,0x33,0,null);
-            this.MidiTracksButton=굃.곗(0x90,0x3E,0,null);
-            this.InputsButton=굃.곗(0x90,0x3F,0,null);
-            this.AudioTracksButton=굃.곗(0x90,0x40,0,null);
-            this.InstrumentsButton=굃.곗(0x90,0x41,0,null);
-            this.AltInstrumentsButton=굃.곗(0x90,0x4C,0,null);
-            this.AuxButton=굃.곗(0x90,0x42,0,null);
-            this.BussesButton=굃.곗(0x90,0x43,0,null);
-            this.AltAuxButton=굃.곗(0x90,0x50,0,null);
-            this.OutputsButton=굃.곗(0x90,0x44,0,null);
-            this.AltOutputsButton=굃.곗(0x90,0x51,0,null);
-            this.UserButton=굃.곗(0x90,0x45,0,null);
+            this.GlobalButton=굃.button(0x90,0x33,0,null);
+            this.MidiTracksButton=굃.button(0x90,0x3E,0,null);
+            this.InputsButton=굃.button(0x90,0x3F,0,null);
+            this.AudioTracksButton=굃.button(0x90,0x40,0,null);
+            this.InstrumentsButton=굃.button(0x90,0x41,0,null);
+            this.AltInstrumentsButton=굃.button(0x90,0x4C,0,null);
+            this.AuxButton=굃.button(0x90,0x42,0,null);
+            this.BussesButton=굃.button(0x90,0x43,0,null);
+            this.AltAuxButton=굃.button(0x90,0x50,0,null);
+            this.OutputsButton=굃.button(0x90,0x44,0,null);
+            this.AltOutputsButton=굃.button(0x90,0x51,0,null);
+            this.UserButton=굃.button(0x90,0x45,0,null);
             
-            // All view controls share the source 괮.굌괔 and differ only in the view value each one
+            // All view controls share the source 괮.filter_button and differ only in the view value each one
             // stands for.
-            this.GlobalControl=new 곥(a.aw.곗괋(),a.aw.곗괽(),null,괮.굌괔,false,null,a.aw.곗곟());
-            this.MidiTracksControl=new 곥(a.aw.곗괋(),a.aw.곗괽(),null,괮.굌괔,false,null,a.aw.곗광());
-            this.InputsControl=new 곥(a.aw.곗괋(),a.aw.곗괽(),null,괮.굌괔,false,null,a.aw.곗괬());
-            this.InstrumentsControl=new 곥(a.aw.곗괋(),a.aw.곗괽(),null,괮.굌괔,false,null,a.aw.곗굎());
-            this.AuxControl=new 곥(a.aw.곗괋(),a.aw.곗괽(),null,괮.굌괔,false,null,a.aw.곗곧());
-            this.OutputsControl=new 곥(a.aw.곗괋(),a.aw.곗괽(),null,괮.굌괔,false,null,a.aw.곗곡());
-            this.UserControl=new 곥(a.aw.곗괋(),a.aw.곗괽(),null,괮.굌괔,false,null,a.aw.곗괸());
+            this.GlobalControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.GlobalKey);
+            this.MidiTracksControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.VirtualInputKey);
+            this.InputsControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.InputsKey);
+            this.InstrumentsControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.InstrumentsKey);
+            this.AuxControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.AuxsKey);
+            this.OutputsControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.OutputsKey);
+            this.UserControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.UserKey);
         }
 
         public override List<곥> CreateControls()
@@ -504,7 +515,7 @@ namespace 곘
         {
             // The Global button is sent only when 굌괢 is off; it shares note 0x33 with
             // LegacySwitchButton in TransportBlock, which is sent only when 굌괢 is on.
-            if(!괮.굌괢) {
+            if(!괮.only_faders) {
                 this.Send(GlobalButton,GlobalControl,force);
             }
 
@@ -515,7 +526,7 @@ namespace 곘
 
             // Aux is sent only on the alternate button, so it reaches the surface only when 굌괿 is
             // set.
-            if(괮.굌괿) {
+            if(괮.only_pages) {
                 this.Send(AltInstrumentsButton,InstrumentsControl,force);
                 this.Send(AltAuxButton,AuxControl,force);
                 this.Send(AltOutputsButton,OutputsControl,force);
@@ -545,22 +556,22 @@ namespace 곘
 
         public TransportBlock()
         {
-            this.CursorUpButton=굃.곗(0x90,0x60,0,null);
-            this.CursorDownButton=굃.곗(0x90,0x61,0,null);
-            this.CursorLeftButton=굃.곗(0x90,0x62,0,null);
-            this.CursorRightButton=굃.곗(0x90,0x63,0,null);
-            this.JogWheel=굃.곘(0xB0,0x3C);
-            this.RewindButton=굃.곗(0x90,0x5B,0,null);
-            this.ForwardButton=굃.곗(0x90,0x5C,0,null);
-            this.StopButton=굃.곗(0x90,0x5D,0,null);
-            this.PlayButton=굃.곗(0x90,0x5E,0,null);
-            this.RecordButton=굃.곗(0x90,0x5F,0,null);
-            this.SwitchButton=굃.곗(0x90,0x64,0,null);
-            this.ScrubButton=굃.곗(0x90,0x65,0,null);
-            this.ClickButton=굃.곗(0x90,0x59,0,null);
-            this.AltSwitchButton=굃.곗(0x90,0x47,0,null);
+            this.CursorUpButton=굃.button(0x90,0x60,0,null);
+            this.CursorDownButton=굃.button(0x90,0x61,0,null);
+            this.CursorLeftButton=굃.button(0x90,0x62,0,null);
+            this.CursorRightButton=굃.button(0x90,0x63,0,null);
+            this.JogWheel=굃.fader_of(0xB0,0x3C);
+            this.RewindButton=굃.button(0x90,0x5B,0,null);
+            this.ForwardButton=굃.button(0x90,0x5C,0,null);
+            this.StopButton=굃.button(0x90,0x5D,0,null);
+            this.PlayButton=굃.button(0x90,0x5E,0,null);
+            this.RecordButton=굃.button(0x90,0x5F,0,null);
+            this.SwitchButton=굃.button(0x90,0x64,0,null);
+            this.ScrubButton=굃.button(0x90,0x65,0,null);
+            this.ClickButton=굃.button(0x90,0x59,0,null);
+            this.AltSwitchButton=굃.button(0x90,0x47,0,null);
             // Uses note 0x33, the same as ViewBlock's Global button.
-            this.LegacySwitchButton=굃.곗(0x90,0x33,0,null);
+            this.LegacySwitchButton=굃.button(0x90,0x33,0,null);
         }
 
         public override void Update(bool force)
@@ -573,15 +584,15 @@ namespace 곘
 
             // The record button is bound to the 곗괟 control of the track returned by 괤(), the same
             // key the channel strip mute uses.
-            this.Send(RecordButton,괮.굌곽.괤()?.곘(a.aw.곗괟()),force);
+            this.Send(RecordButton,괮.instance.selected_layer()?.get_button(StringTable.String230()),force);
 
-            곥 switchControl=괮.굌곽.괤()?.곘(a.aw.곗괇());
+            곥 switchControl=괮.instance.selected_layer()?.get_button(StringTable.String245());
 
             // Only one switch button is driven. 굌괢 takes precedence over 굌괿, and the default
             // button is used when neither is set.
-            if(괮.굌괢) {
+            if(괮.only_faders) {
                 this.Send(LegacySwitchButton,switchControl,force);
-            } else if(괮.굌괿) {
+            } else if(괮.only_pages) {
                 this.Send(AltSwitchButton,switchControl,force);
             } else {
                 this.Send(SwitchButton,switchControl,force);
@@ -598,8 +609,8 @@ namespace 곘
 
         public ShiftBlock()
         {
-            this.ShiftButton=굃.곗(0x90,0x34,0,null);
-            this.AltShiftButton=굃.곗(0x90,0x35,0,null);
+            this.ShiftButton=굃.button(0x90,0x34,0,null);
+            this.AltShiftButton=굃.button(0x90,0x35,0,null);
         }
 
         public override void Update(bool force)
@@ -632,7 +643,7 @@ namespace 곘
         //---------------------------------------------------------------------
         public void Send(곮 message,곥 control,bool force)
         {
-            괮.굌곽.곘(message,control,force);
+            괮.instance.assign(message,control,force);
         }
         #endregion Send()
     }

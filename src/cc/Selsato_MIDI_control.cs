@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using 곘;
+using StringTable = App.Resources.StringTable;
+using Device_Mackie = Selsato.Midi.Control.PortInfo;
+using Rules_in_Mackie = 곘.GlobalBlock;
+using Strip_Mackie = 곘.ChannelBlock;
 
 namespace cc
 {
@@ -35,9 +40,9 @@ namespace cc
             List<Device_Mackie> device_list = devices();
             foreach (Device_Mackie item in device_list)
             {
-                strip_width = item.isFader() ? 8 : 8;
-                only_pages = only_pages && item.isPage();
-                only_faders = only_faders && item.isFader();
+                strip_width = item.nameMatchesAlternate() ? 8 : 8;
+                only_pages = only_pages && item.nameMatches();
+                only_faders = only_faders && item.nameMatchesAlternate();
             }
             rules = new Rules_in_Mackie();
             for (int index = 0; index < device_list.Count; index++)
@@ -241,19 +246,19 @@ namespace cc
         {
             List<Layer_Mackie> list = layers(current_page) ?? new List<Layer_Mackie>();
             string filter = filter_button.state;
-            if (filter == Texts.earlyPadsOn())
+            if (filter == ViewBlock.VirtualInputKey)
             {
                 list = list != null ? list.Where(layer => layer.isFade()).ToList() : null;
             }
-            else if (filter == Texts.paddings())
+            else if (filter == ViewBlock.InstrumentsKey)
             {
                 list = list != null ? list.Where(layer => layer.useOtherFade()).ToList() : null;
             }
-            else if (filter == Texts.padsOff())
+            else if (filter == ViewBlock.InputsKey)
             {
                 list = list != null ? list.Where(layer => !layer.useOtherFade()).ToList() : null;
             }
-            else if (filter == Texts.padsOn())
+            else if (filter == ViewBlock.OutputsKey)
             {
                 list = list != null ? list.Where(layer => layer.isWide()).ToList() : null;
             }
@@ -289,7 +294,7 @@ namespace cc
             }
             foreach (Strip_Mackie strip in strips())
             {
-                Button_Mackie button = strip.page_button;
+                Button_Mackie button = strip.SelectControl;
                 if (button.match(fader, message.value).HasValue)
                 {
                     button.set_value(page, true);
@@ -312,7 +317,7 @@ namespace cc
             }
             foreach (Strip_Mackie strip in strips())
             {
-                Button_Mackie button = strip.layer_button;
+                Button_Mackie button = strip.RecControl;
                 if (button.match(fader, message.value).HasValue)
                 {
                     button.set_value(layer, true);
@@ -357,7 +362,7 @@ namespace cc
         public void update_bank_range()
         {
             int count = 1;
-            if (mode_button.state == Texts.remoteOn())
+            if (mode_button.state == AssignBlock.PansKey)
             {
                 count = 2;
             }
@@ -388,23 +393,23 @@ namespace cc
             {
                 return false;
             }
-            if (fader == rules.bank.bank_left)
+            if (fader == rules.Flip.BankLeftButton)
             {
                 return step_channel(fader, message, -8);
             }
-            else if (fader == rules.bank.bank_right)
+            else if (fader == rules.Flip.BankRightButton)
             {
                 return step_channel(fader, message, 8);
             }
-            else if (fader == rules.bank.channel_left)
+            else if (fader == rules.Flip.ChannelLeftButton)
             {
                 return step_channel(fader, message, -1);
             }
-            else if (fader == rules.bank.channel_right)
+            else if (fader == rules.Flip.ChannelRightButton)
             {
                 return step_channel(fader, message, 1);
             }
-            else if (fader == rules.navigation.jog)
+            else if (fader == rules.Transport.JogWheel)
             {
                 if (message.value == 65)
                 {
@@ -415,22 +420,22 @@ namespace cc
                     return step_channel(fader, message, 1);
                 }
             }
-            else if (fader == rules.navigation.layer_down)
+            else if (fader == rules.Transport.CursorDownButton)
             {
                 shift_layer(fader, message, -1);
                 return true;
             }
-            else if (fader == rules.navigation.layer_up)
+            else if (fader == rules.Transport.CursorUpButton)
             {
                 shift_layer(fader, message, 1);
                 return true;
             }
-            else if (fader == rules.navigation.page_down)
+            else if (fader == rules.Transport.CursorLeftButton)
             {
                 shift_page(fader, message, -1);
                 return true;
             }
-            else if (fader == rules.navigation.page_up)
+            else if (fader == rules.Transport.CursorRightButton)
             {
                 shift_page(fader, message, 1);
                 return true;
@@ -480,21 +485,21 @@ namespace cc
 
         public Button_Mackie translate(Button_Mackie button, Messenger message)
         {
-            if (!message.isDJ())
+            if (!message.isNote())
             {
                 return button;
             }
-            else if (button == rules.keys.key_a && mode_button.state == Texts.mode4())
+            else if (button == rules.Assign.Section5Control && mode_button.state == AssignBlock.PluginsKey)
             {
-                return rules.keys.key_a_alt;
+                return rules.Assign.Section6Control;
             }
-            else if (button == rules.keys.key_b && mode_button.state == Texts.remoteOn())
+            else if (button == rules.Assign.Section3Control && mode_button.state == AssignBlock.PansKey)
             {
-                return rules.keys.key_b_alt;
+                return rules.Assign.Section4Control;
             }
-            else if (button == rules.keys.key_c && mode_button.state == Texts.advanced() && message.isNumber())
+            else if (button == rules.Assign.Section1Control && mode_button.state == AssignBlock.TrackKey && message.isNumber())
             {
-                return rules.keys.key_c_alt;
+                return rules.Assign.Section2Control;
             }
             else
             {
@@ -525,9 +530,9 @@ namespace cc
         private Dictionary<string, List<Fader>> faders_by_key = new Dictionary<string, List<Fader>>();
         private Dictionary<string, Button_Mackie> buttons_by_key = new Dictionary<string, Button_Mackie>();
 
-        public static Button_Mackie none_button = new Button_Mackie(Texts.noneKey(), Texts.noneLabel(), null, null, false, null, null, true, true, false, null);
-        public static Button_Mackie_page mode_button = new Button_Mackie_page(Texts.remoteOn(), new List<string>() { Texts.advanced(), Texts.mode2(), Texts.remoteOn(), Texts.mode4(), Texts.mode5(), Texts.mode6() });
-        public static Button_Mackie_page filter_button = new Button_Mackie_page(Texts.filter1(), new List<string>() { Texts.filter1(), Texts.earlyPadsOn(), Texts.padsOff(), Texts.paddings(), Texts.filter5(), Texts.padsOn(), Texts.filter7() });
+        public static Button_Mackie none_button = new Button_Mackie(StringTable.String4(), StringTable.String129(), null, null, false, null, null, true, true, false, null);
+        public static Button_Mackie_page mode_button = new Button_Mackie_page(AssignBlock.PansKey, new List<string>() { AssignBlock.TrackKey, AssignBlock.SendsKey, AssignBlock.PansKey, AssignBlock.PluginsKey, AssignBlock.PreampKey, AssignBlock.GainsKey });
+        public static Button_Mackie_page filter_button = new Button_Mackie_page(ViewBlock.GlobalKey, new List<string>() { ViewBlock.GlobalKey, ViewBlock.VirtualInputKey, ViewBlock.InputsKey, ViewBlock.InstrumentsKey, ViewBlock.AuxsKey, ViewBlock.OutputsKey, ViewBlock.UserKey });
         public static VerticalFader vertical_fader = new VerticalFader(false);
         public static Fader_of_faders page_range = new Fader_of_faders(0, 0, 64);
         public static Fader_of_faders layer_range = new Fader_of_faders(0, 0, 64);
@@ -622,7 +627,7 @@ namespace cc
         {
             public static string makePage(string text)
             {
-                text = text ?? Texts.emptyName();
+                text = text ?? StringTable.String246();
                 if (text.Length > 7)
                 {
                     text = Short_names.shorten(text);

@@ -29,7 +29,7 @@ namespace Selsato.Midi.Control
                     _midiInPort = id != null ? await MidiInPort.FromIdAsync(id) : null;
                     if (_midiInPort != null)
                     {
-                        _midiInPort.MessageReceived += Midi.shared.MidiInPort_MessageReceived;
+                        _midiInPort.MessageReceived += 곘.MidiBridge.shared.OnMessageReceived;
                         available = true;
                         Console.primary(Console.tag.midi, Console.flag.info, manufacturerId() + " input connected");
                     }

@@ -7,6 +7,10 @@ using Windows.Devices.Enumeration;
 using Windows.Devices.Midi;
 using Selsato_Midi_Control;
 using Newtonsoft.Json;
+using cc;
+using 곘;
+using MidiMessage = cc.Messenger;
+using PortWriterOther = cc.Interface_Mackie;
 
 namespace Selsato.Midi.Control
 {
@@ -88,7 +92,7 @@ namespace Selsato.Midi.Control
 
                 // Work runs on the shared dispatch queue, so the getter can still return the old
                 // value right after a set.
-                App.shared.dispatchQueue.DispatchAsync(() =>
+                Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(() =>
                 {
                     // The equality check happens inside the queued work, so two quick sets with
                     // the same value save and rebuild only once.
@@ -98,7 +102,7 @@ namespace Selsato.Midi.Control
                     // then calls setupPorts itself, so setupPorts runs a second time.
                     setup();
                     Preferences.shared?.Save();
-                    Midi.shared.setupPorts(this);
+                    MidiBridge.shared.Refresh(this);
 
                 });
 
@@ -115,7 +119,7 @@ namespace Selsato.Midi.Control
                 if (_inputPort == value) return;
                 _inputPort = value;
                 Preferences.shared?.Save();
-                Midi.shared.setupPorts(this);
+                MidiBridge.shared.Refresh(this);
             }
         }
         [JsonIgnore]
@@ -124,12 +128,12 @@ namespace Selsato.Midi.Control
             get => _outputPort;
             set
             {
-                App.shared.dispatchQueue.DispatchAsync(() =>
+                Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(() =>
                 {
                     if (_outputPort == value) return;
                     _outputPort = value;
                     Preferences.shared?.Save();
-                    Midi.shared.setupPorts(this);
+                    MidiBridge.shared.Refresh(this);
                 });
             }
         }
@@ -140,12 +144,12 @@ namespace Selsato.Midi.Control
             get => _mode;
             set
             {
-                App.shared.dispatchQueue.DispatchAsync(() =>
+                Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(() =>
                 {
                     if (value == _mode) return;
                     _mode = value;
                     Preferences.shared?.Save();
-                    Midi.shared.setupPorts(this);
+                    MidiBridge.shared.Refresh(this);
                 });
             }
         }
@@ -156,12 +160,12 @@ namespace Selsato.Midi.Control
             get => _xt;
             set
             {
-                App.shared.dispatchQueue.DispatchAsync(() =>
+                Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(() =>
                 {
                     if (value == _xt) return;
                     _xt = value;
                     Preferences.shared?.Save();
-                    Midi.shared.setupPorts(this);
+                    MidiBridge.shared.Refresh(this);
                 });
             }
         }
@@ -175,10 +179,10 @@ namespace Selsato.Midi.Control
                
                 // _order is never assigned here; the new value goes to Midi.shared.setupPorts, and
                 // the field keeps its old value unless that call stores it.
-                App.shared.dispatchQueue.DispatchAsync(() =>
+                Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(() =>
                 {
                     if (value == _order) return;
-                    Midi.shared.setupPorts(this, value);
+                    MidiBridge.shared.Reorder(this, value);
                 });
             }
         }
@@ -202,7 +206,7 @@ namespace Selsato.Midi.Control
             {
                 // Gives the choices 1 through N, where N is the number of Mackie ports, with at
                 // least one entry; for example, 3 ports give [1, 2, 3], and 0 ports give [1].
-                var count = ((PortWriterOther)Mackie.shared).ports().Count;
+                var count = ((PortWriterOther)Selsato_Mackie.instance).devices().Count;
                 if(count < 1) count = 1;
                 return Enumerable.Range(1, count).ToList();
             }
@@ -246,10 +250,9 @@ namespace Selsato.Midi.Control
                 }
                 else
                 {
-                    // If a port is null, the ?. makes the awaited task null, and awaiting it
-                    // throws a NullReferenceException.
-                    await inputPort?.setup();
-                    await outputPort?.setup();
+                    // A missing port is skipped.
+                    await (inputPort?.setup() ?? Task.CompletedTask);
+                    await (outputPort?.setup() ?? Task.CompletedTask);
                 }
             }
             else
@@ -264,24 +267,24 @@ namespace Selsato.Midi.Control
                     outputPort?.closePort();
                 }
             }
-            Midi.shared.setupPorts(this);
+            MidiBridge.shared.Refresh(this);
         }
 
         public void write(MidiMessage message)
         {
-            writerTother().write(message);
+            writerTother().message_arrived(message);
         }
 
         public void write()
         {
-            writerTother().write(this);
+            writerTother().activate(this);
         }
 
         public void doWrite(MidiMessage message)
         {
             // Messages are sent under the input port's id, so this throws when there is no input
             // port.
-            Midi.shared.write(inputPort.id, message);
+            MidiBridge.shared.Send(inputPort.id, message);
         }
 
         public PortWriterOther writerTother()
@@ -291,7 +294,7 @@ namespace Selsato.Midi.Control
                 case ModeGrandMaster:
                     return GrandMaster.shared;
                 case ModeMackie:
-                    return Mackie.shared;
+                    return Selsato_Mackie.instance;
             }
             // Any mode other than 0 or 1 falls back to GrandMaster.
             return GrandMaster.shared;
@@ -312,6 +315,6 @@ namespace Selsato.Midi.Control
             return DeviceNames.matchesAlternate(_inputPort?.name ?? "");
         }
 
-        public bool isMackieLicensedOrTrial => ((PortWriterOther)Mackie.shared).isLicensedOrTrial();
+        public bool isMackieLicensedOrTrial => ((PortWriterOther)Selsato_Mackie.instance).is_enabled();
     }
 }

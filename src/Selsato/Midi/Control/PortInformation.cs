@@ -11,6 +11,7 @@ namespace Selsato.Midi.Control
     /// Shared details of one MIDI endpoint, taken from a Windows DeviceInformation and saved as
     /// JSON. The JSON key "deviceInstanceId" maps to deviceId, and "deviceId" maps to longId.
     /// </summary>
+    [JsonObject(IsReference = true)]
     public abstract class PortInformation
     {
         public const string zeroHexString = "00000000-0000-0000-ffff-ffffffffffff";
