@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using cc;
+using 곘;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -60,6 +63,48 @@ namespace Tests
             Until(() => Device(name)?.outputPort != null);
             Settle();
             return Device(name);
+        }
+
+        /// <summary>
+        /// Takes the device away and back, so that its mode is activated for it again.
+        /// </summary>
+        public static void Replug(string name)
+        {
+            VirtualMidi.Remove(name);
+            Settle();
+            VirtualMidi.Add(name);
+            Settle();
+        }
+
+        /// <summary>
+        /// Holds the queue while inject runs, so that what it delivers is handled in one go.
+        /// </summary>
+        public static void Held(Action inject)
+        {
+            using (ManualResetEventSlim gate = new ManualResetEventSlim())
+            {
+                MidiApp.shared.dispatchQueue.DispatchAsync(() => gate.Wait());
+                Thread.Sleep(120);
+                inject();
+                gate.Set();
+                Settle();
+            }
+        }
+
+        /// <summary>
+        /// Makes the default preset map the controls, shows them on one page of the mixer, and
+        /// plugs a device in generic mode that reads the preset when it is activated.
+        /// </summary>
+        public static PortInfo Mapped(string name, Dictionary<string, Fader> mappings, params Button_Mackie[] controls)
+        {
+            FileStore.SaveDeviceStore(mappings, FileStore.StoreFilePath);
+            Page_Mackie page = new Page_Mackie { name = name };
+            page.controls.AddRange(controls);
+            Interface_Mackie.page_list.Clear();
+            Interface_Mackie.page_list.Add(page);
+            PortInfo device = Plug(name);
+            Replug(name);
+            return device;
         }
 
         public static PortInfo Device(string name)
