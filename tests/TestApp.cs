@@ -33,6 +33,7 @@ namespace Tests
                 Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory().FullName);
                 new Thread(() => MidiApp.Main(new string[0])) { IsBackground = true }.Start();
                 Until(() => MidiApp.shared != null && Preferences.shared != null);
+                Until(() => FileStore.FileExists(FileStore.StoreFilePath));
             }
         }
 
