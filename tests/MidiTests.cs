@@ -35,6 +35,12 @@ namespace Tests
             Assert.False(device.inputPort.available || device.inputPort.connected);
             Assert.False(device.outputPort.available || device.outputPort.connected);
             Assert.Same(device, Preferences.shared.bridge(id));
+
+            // A device that comes back is marked usable again, also while it is switched off.
+            device.enabled = false;
+            VirtualMidi.Add("Pair One");
+            TestApp.Settle();
+            Assert.True(device.available && device.connected);
         }
 
         [Fact]

@@ -529,6 +529,7 @@ namespace 곘
                 return;
             }
 
+            input_device.available = toogle;
             input_device.connected = true;
             
             if (toogle)

@@ -50,8 +50,8 @@ namespace Selsato.Midi.Control
             containerId = deviceInformation?.Properties[ "System.Devices.Aep.ContainerId" ]?.ToString();
             deviceId = deviceInformation?.Properties[ "System.Devices.DeviceInstanceId" ]?.ToString();
             longId = longIdForDevice();
-            // getContainer is async void and is not awaited, so name and containerName may still
-            // be unset when the constructor returns.
+            // getContainer is async void and is not awaited, so containerName may still be unset
+            // when the constructor returns.
             getContainer(deviceInformation);
         }
 
@@ -98,19 +98,13 @@ namespace Selsato.Midi.Control
         }
 
         /// <summary>
-        /// Any failure, including the container lookup, is logged and swallowed. A failed lookup
-        /// throws before the name is set, so the name stays as it was.
+        /// Any failure, including the container lookup, is logged and swallowed. The name is set
+        /// before the lookup, so a failed lookup leaves only containerName unset.
         /// </summary>
         public async void getContainer(DeviceInformation deviceInformation)
         {
             try
             {
-                if(containerId != null)
-                {
-                    var containerDev = await DeviceInformation.CreateFromIdAsync(containerId, null, DeviceInformationKind.DeviceContainer);
-                    containerName = containerDev?.Name;
-                }
-
                 name = deviceInformation?.Name;
                 // Removes any "[...]" and then any "(...)" suffix; for example, "Pad [2] (A)"
                 // gives "Pad".
@@ -127,6 +121,12 @@ namespace Selsato.Midi.Control
                 }
 
                 nameComponents = null;
+
+                if(containerId != null)
+                {
+                    var containerDev = await DeviceInformation.CreateFromIdAsync(containerId, null, DeviceInformationKind.DeviceContainer);
+                    containerName = containerDev?.Name;
+                }
             }
             catch (Exception ex)
             {
