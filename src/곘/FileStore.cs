@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 using Newtonsoft.Json;
+using cc;
 using Selsato_Midi_Control;
 using StringTable = App.Resources.StringTable;
 using Console = Selsato.Midi.Control.Console;
-using 곞 = 곘.DeviceStore;
-using 곮 = cc.Fader;
 
 namespace 곘
 {
@@ -60,7 +59,7 @@ namespace 곘
         {
             if (!Directory.Exists(DataFolder))
             {
-                SaveDeviceStore(new Dictionary<string, 곮>(), StoreFilePath);
+                SaveDeviceStore(new Dictionary<string, Fader>(), StoreFilePath);
             }
         }
 
@@ -107,9 +106,9 @@ namespace 곘
 
         /// <summary>
         /// A null path means StoreFilePath. Returns null when the file is missing, the JSON cannot
-        /// be read or is the literal null, or 곗괊 is negative.
+        /// be read or is the literal null, or version is negative.
         /// </summary>
-        public static 곞 LoadDeviceStore(string path)
+        public static DeviceStore LoadDeviceStore(string path)
         {
             try
             {
@@ -117,10 +116,10 @@ namespace 곘
                 if (!File.Exists(path)) return null;
 
                 string json = File.ReadAllText(path);
-                곞 preferences = JsonConvert.DeserializeObject<곞>(json);
+                DeviceStore preferences = JsonConvert.DeserializeObject<DeviceStore>(json);
 
-                // The throw lands in the catch below, so a negative 곗괊 gives the caller null, just
-                // as a missing file does.
+                // The throw lands in the catch below, so a negative version gives the caller null,
+                // just as a missing file does.
                 if (preferences != null && preferences.version < 0) throw new Exception(StringTable.String73());
 
                 return preferences;
@@ -174,15 +173,15 @@ namespace 곘
             SaveJson(preferences, PreferencesFilePath);
         }
 
-        public static void SaveDeviceStore(Dictionary<string, 곮> devices, string path)
+        public static void SaveDeviceStore(Dictionary<string, Fader> devices, string path)
         {
-            SaveJson(new 곞(devices), path);
+            SaveJson(new DeviceStore(devices), path);
         }
 
         /// <summary>
         /// Writes to ActiveStoreFilePath, not StoreFilePath.
         /// </summary>
-        public static void SaveDeviceStore(Dictionary<string, 곮> devices)
+        public static void SaveDeviceStore(Dictionary<string, Fader> devices)
         {
             SaveDeviceStore(devices, ActiveStoreFilePath);
         }
@@ -205,8 +204,8 @@ namespace 곘
         }
 
         /// <summary>
-        /// Does nothing unless preference 곮 is set. The previous log is deleted, so each session
-        /// starts with a fresh file.
+        /// Does nothing unless preference logging is set. The previous log is deleted, so each
+        /// session starts with a fresh file.
         /// </summary>
         public static void StartLogging()
         {

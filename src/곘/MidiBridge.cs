@@ -6,21 +6,17 @@ using Windows.Devices.Enumeration;
 using Windows.Devices.Midi;
 using System.Threading;
 using Selsato_Midi_Control;
+using Selsato.Midi.Control;
+using cc;
 using StringTable = App.Resources.StringTable;
 using Console = Selsato.Midi.Control.Console;
-using 곙 = cc.Messenger;
-using 괕 = Selsato.Midi.Control.PortInfo;
-using 곭 = Selsato.Midi.Control.InputPortInformation;
-using 곴 = Selsato.Midi.Control.OutputPortInformation;
-using 괘 = Selsato.Midi.Control.PortInformation;
-using 괮 = cc.Selsato_Mackie;
 
 namespace 곘
 {
     /// <summary>
-    /// Shared singleton. Watcher callbacks and incoming messages hop onto App.shared.곺, and the
-    /// flush thread calls DispatchSync on that same queue, so pendingEvents is only touched from
-    /// it.
+    /// Shared singleton. Watcher callbacks and incoming messages hop onto App.shared.dispatchQueue,
+    /// and the flush thread calls DispatchSync on that same queue, so pendingEvents is only touched
+    /// from it.
     /// </summary>
     public class MidiBridge
     {
@@ -36,9 +32,9 @@ namespace 곘
         Thread thread;
 
         /// <summary>
-        /// Keyed by the event's 곗곷, so between flushes only the latest event per key survives.
+        /// Keyed by the event's key, so between flushes only the latest event per key survives.
         /// </summary>
-        Dictionary<string, 곙> pendingEvents;
+        Dictionary<string, Messenger> pendingEvents;
 
         /// <summary>
         /// Watchers are created here but only run after Start. The Removed events are routed to the
@@ -46,7 +42,7 @@ namespace 곘
         /// </summary>
         public MidiBridge()
         {
-            pendingEvents = new Dictionary<string, 곙>();
+            pendingEvents = new Dictionary<string, Messenger>();
             inputWatcher = DeviceInformation.CreateWatcher(MidiInPort.GetDeviceSelector());
             outputWatcher = DeviceInformation.CreateWatcher(MidiOutPort.GetDeviceSelector());
 
@@ -69,10 +65,10 @@ namespace 곘
         /// <summary>
         /// Order is assigned only when a device is passed.
         /// </summary>
-        public void Refresh(괕 device = null)
+        public void Refresh(PortInfo device = null)
         {
             if (device != null) AssignOrder();
-            괮.instance.activate(null, true);
+            Selsato_Mackie.instance.activate(null, true);
             Selsato_Midi_Control.Views.PreferencesViewController.shared?.refresh();
         }
 
@@ -84,7 +80,7 @@ namespace 곘
         {
             int order = -1; // max order
             bool is_new = false;
-            foreach (var device in 괮.instance.devices())
+            foreach (var device in Selsato_Mackie.instance.devices())
             {
                 if (device.order != null)
                 {
@@ -98,7 +94,7 @@ namespace 곘
             if (is_new)
             {
                 int new_order = order + 1;
-                var devices = 괮.instance.devices();
+                var devices = Selsato_Mackie.instance.devices();
                 foreach (var device in devices)
                 {
                     if (device.order == null)
@@ -113,12 +109,12 @@ namespace 곘
         }
 
         /// <summary>
-        /// The first device whose 곗괂 equals prev_index takes device.order, and device takes
+        /// The first device whose _order equals prev_index takes device.order, and device takes
         /// prev_index. device must not be null despite the default.
         /// </summary>
-        public void Reorder(괕 device = null, int? prev_index = null)
+        public void Reorder(PortInfo device = null, int? prev_index = null)
         {
-            foreach (var device_iter in 괮.instance.devices())
+            foreach (var device_iter in Selsato_Mackie.instance.devices())
             {
                 if (device_iter._order == prev_index)
                 {
@@ -147,7 +143,7 @@ namespace 곘
                 byte param1 = message.RawData.GetByte(1);
                 byte param2 = message.RawData.GetByte(2);
 
-                var midi_event = new 곙(code, param1, param2);
+                var midi_event = new Messenger(code, param1, param2);
                 midi_event.timestamp = message.Timestamp;
 
 
@@ -160,7 +156,7 @@ namespace 곘
         /// If a pending event has the same key and timestamp, the new one is dispatched at once.
         /// Otherwise it replaces the pending entry. Unknown or disabled bridges are only logged.
         /// </summary>
-        void HandleEvent(곙 midi_event, Windows.Devices.Midi.MidiInPort midi_in)
+        void HandleEvent(Messenger midi_event, Windows.Devices.Midi.MidiInPort midi_in)
         {
             var device_iter = this.FindBridgeDevice(midi_in);
             if (device_iter?.enabled ?? false)
@@ -169,7 +165,7 @@ namespace 곘
 
                 Console.primary(StringTable.String88(), StringTable.String90(), midi_event.ToString());
 
-                곙 prev = null;
+                Messenger prev = null;
                 pendingEvents.TryGetValue(midi_event.key, out prev);
 
                 // When prev is null the lifted comparison is false, so a first event is always
@@ -189,7 +185,7 @@ namespace 곘
             }
         }
 
-        void RouteEvent(괕 device, 곙 midi_event, bool queue_later = true)
+        void RouteEvent(PortInfo device, Messenger midi_event, bool queue_later = true)
         {
             midi_event.port = device.inputPort;
             if (queue_later)
@@ -202,15 +198,15 @@ namespace 곘
             }
         }
 
-        void QueueEvent(곙 midi_event)
+        void QueueEvent(Messenger midi_event)
         {
             pendingEvents[midi_event.key] = midi_event;
         }
 
         /// <summary>
-        /// Routing goes by the input port's 곗괫. Events without a port are dropped.
+        /// Routing goes by the input port's id. Events without a port are dropped.
         /// </summary>
-        void DispatchEvent(곙 midi_event)
+        void DispatchEvent(Messenger midi_event)
         {
             if (midi_event.port?.id == null) return;
 
@@ -257,7 +253,7 @@ namespace 곘
             }
         }
 
-        public void Send(string device_id, 곙 midi_event)
+        public void Send(string device_id, Messenger midi_event)
         {
             // Logging happens before the device checks, so sends that are later dropped still
             // appear in the log.
@@ -272,7 +268,7 @@ namespace 곘
             {
                 var device = Preferences.shared.bridge(device_id);
 
-                // Returns silently when the bridge is missing, disconnected, disabled, or 곗().굍()
+                // Returns silently when the bridge is missing, disconnected, disabled, or writerTother().is_enabled()
                 // is false.
                 if (device == null || !device.connected || !device.enabled) return;
 
@@ -290,7 +286,7 @@ namespace 곘
                 }
                 else if (midi_event.isPitchBend())
                 {
-                    // Only 곗굂 feeds the 14-bit value, so the low seven bits are always zero. For
+                    // Only data2 feeds the 14-bit value, so the low seven bits are always zero. For
                     // example, 64 × 128 = 8192 and 127 × 128 = 16256.
                     midi_message = new MidiPitchBendChangeMessage(midi_event.channel(), (ushort)(midi_event.data2 * 128));
                 }
@@ -315,7 +311,7 @@ namespace 곘
             }
         }
 
-        괕 FindBridgeDevice(MidiInPort port)
+        PortInfo FindBridgeDevice(MidiInPort port)
         {
             var port_id = port?.DeviceId;
             if (port_id == null) return null;
@@ -328,13 +324,13 @@ namespace 곘
         /// Reuses the entry for the same device id and refreshes it with the new info. Otherwise
         /// adds one.
         /// </summary>
-        곭 GetOrAddInput(DeviceInformation info)
+        InputPortInformation GetOrAddInput(DeviceInformation info)
         {
             string s = info?.Id;
             var device = Preferences.shared.inputPort(s);
             if (device == null)
             {
-                device = new 곭(info);
+                device = new InputPortInformation(info);
                 Preferences.shared.add(s, device);
             }
             else
@@ -344,13 +340,13 @@ namespace 곘
             return device;
         }
 
-        곴 GetOrAddOutput(DeviceInformation info)
+        OutputPortInformation GetOrAddOutput(DeviceInformation info)
         {
             string s = info?.Id;
             var device = Preferences.shared.outputPort(s);
             if (device == null)
             {
-                device = new 곴(info);
+                device = new OutputPortInformation(info);
                 Preferences.shared.add(s, device);
             }
             else
@@ -361,17 +357,17 @@ namespace 곘
         }
 
         /// <summary>
-        /// The bridge is keyed by the input's 곗괫, and a null input gives null. Ports are filled
+        /// The bridge is keyed by the input's id, and a null input gives null. Ports are filled
         /// only while unset, so an existing pairing is never overwritten.
         /// </summary>
-        괕 GetOrAddBridge(곭 input) // Input
+        PortInfo GetOrAddBridge(InputPortInformation input) // Input
         {
             string s = input?.id;
             if (s == null) return null;
             var device = Preferences.shared.bridge(s);
             if (device == null)
             {
-                device = new 괕(input);
+                device = new PortInfo(input);
                 Preferences.shared.add(s, device);
             }
 
@@ -391,7 +387,7 @@ namespace 곘
             return device;
         }
 
-        괕 GetBridge(곴 output) // Choice
+        PortInfo GetBridge(OutputPortInformation output) // Choice
         {
             var inputDevice = this.FindInput(output);
             var outputDevice = this.GetOrAddBridge(inputDevice);
@@ -402,9 +398,9 @@ namespace 곘
         /// When several inputs match, the last one in enumeration order wins. Returns null when
         /// none match.
         /// </summary>
-        곭 FindInput(곴 output) // Choice
+        InputPortInformation FindInput(OutputPortInformation output) // Choice
         {
-            곭 inputDevice = null;
+            InputPortInformation inputDevice = null;
             foreach (var input_port in Preferences.shared.inputs.Values)
             {
                 if (input_port.areSame(output))
@@ -419,9 +415,9 @@ namespace 곘
         /// When several outputs match, the last one in enumeration order wins. Returns null when
         /// none match.
         /// </summary>
-        곴 FindOutput(곭 input) // Input
+        OutputPortInformation FindOutput(InputPortInformation input) // Input
         {
-            곴 outputDevice = null;
+            OutputPortInformation outputDevice = null;
             foreach (var output_device in Preferences.shared.outputs.Values)
             {
                 if (input.areSame(output_device))
@@ -505,7 +501,7 @@ namespace 곘
         }
 
         /// <summary>
-        /// The cast to 괘 picks the overload to call with null.
+        /// The cast to PortInformation picks the overload to call with null.
         /// </summary>
         public void ResetUnavailable()
         {
@@ -514,7 +510,7 @@ namespace 곘
                 var device = pair.Value;
                 if (!device.available)
                 {
-                    device.setup((괘)null);
+                    device.setup((PortInformation)null);
                 }
             }
         }
@@ -522,7 +518,7 @@ namespace 곘
         /// <summary>
         /// A null device is ignored. Enabling also creates or updates its bridge.
         /// </summary>
-        public void SetInputEnabled(곭 input_device, bool toogle)
+        public void SetInputEnabled(InputPortInformation input_device, bool toogle)
         {
             if(input_device == null)
             {
@@ -547,7 +543,7 @@ namespace 곘
             Selsato_Midi_Control.Views.PreferencesViewController.shared?.refresh();
         }
 
-        public void SetOutputEnabled(곴 device, bool toogle)
+        public void SetOutputEnabled(OutputPortInformation device, bool toogle)
         {
             
             if (device == null)
@@ -579,7 +575,7 @@ namespace 곘
             }
         }
 
-        public void RefreshBridges(곴 device)
+        public void RefreshBridges(OutputPortInformation device)
         {
             var inputs = this.GetBridges(device);
             foreach (var input in inputs)
@@ -589,11 +585,11 @@ namespace 곘
         }
 
         /// <summary>
-        /// Matches bridges by output 곗괫 over a copy of the values. outputDevice must not be null.
+        /// Matches bridges by output id over a copy of the values. outputDevice must not be null.
         /// </summary>
-        public List<괕> GetBridges(곴 outputDevice)
+        public List<PortInfo> GetBridges(OutputPortInformation outputDevice)
         {
-            var inputs = new List<괕>();
+            var inputs = new List<PortInfo>();
             foreach (var input in Preferences.shared.bridges.Values.ToList())
             {
                 if (input.outputPort?.id == outputDevice.id)

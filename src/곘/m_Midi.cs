@@ -1,15 +1,7 @@
 using System.Collections.Generic;
 using cc;
+using Selsato.Midi.Control;
 using StringTable = App.Resources.StringTable;
-using 곮 = cc.Fader;
-using 곥 = cc.Button_Mackie;
-using 괛 = cc.Value_Mackie;
-using 곖 = cc.Touch_Button_Mackie;
-using 곯 = cc.Page_Mackie;
-using 곔 = cc.Mackie_part;
-using 괕 = Selsato.Midi.Control.PortInfo;
-using 굃 = cc.Mackie_protocol;
-using 괮 = cc.Selsato_Mackie;
 
 using System;
 
@@ -30,34 +22,34 @@ namespace 곘
         // MIDI Definitions
         public int Channel;
         public int Offset;
-        public 곮 TitleOut;
-        public 곮 NameOut;
-        public 곮 VPot;
-        public 곮 VPotButton;
-        public 곮 RecButton;
-        public 곮 SoloButton;
-        public 곮 MuteButton;
-        public 곮 SelectButton;
-        public 곮 Fader;
-        public 곮 FaderTouch;
-        public 곮 MeterOut;
-        public 곮 MeterIn;
+        public Fader TitleOut;
+        public Fader NameOut;
+        public Fader VPot;
+        public Fader VPotButton;
+        public Fader RecButton;
+        public Fader SoloButton;
+        public Fader MuteButton;
+        public Fader SelectButton;
+        public Fader Fader;
+        public Fader FaderTouch;
+        public Fader MeterOut;
+        public Fader MeterIn;
 
-        public 곥 SelectControl;
-        public 곥 RecControl;
+        public Button_Mackie SelectControl;
+        public Button_Mackie RecControl;
 
         // Public variables
-        public 곥 TitleControl;
-        public 곥 SectionControl;
+        public Button_Mackie TitleControl;
+        public Button_Mackie SectionControl;
 
-        public 곖 TouchControl;
+        public Touch_Button_Mackie TouchControl;
 
-        public 괛 SectionSource=new 괛();
+        public Value_Mackie SectionSource=new Value_Mackie();
 
         //---------------------------------------------------------------------
         // Block_M1
         //---------------------------------------------------------------------
-        public ChannelBlock(괕 device,
+        public ChannelBlock(PortInfo device,
                   int channel,
                   int offset)
         {
@@ -68,35 +60,35 @@ namespace 곘
             int position=channel+Offset;
 
             //MIDI
-            TitleOut=굃.display((byte)channel,false,device);
-            NameOut=굃.display((byte)channel,true,device);
+            TitleOut=Mackie_protocol.display((byte)channel,false,device);
+            NameOut=Mackie_protocol.display((byte)channel,true,device);
             // Hardware endpoints for this strip; every one of them takes the channel number, so
             // each instance talks to one physical strip.
-            VPot=굃.led(0xB0,0x10,(byte)channel,device);
-            VPotButton=굃.button(0x90,0x20,(byte)channel,device);
-            RecButton=굃.button(0x90,0x00,(byte)channel,device);
-            SoloButton=굃.button(0x90,0x08,(byte)channel,device);
-            MuteButton=굃.button(0x90,0x10,(byte)channel,device);
-            SelectButton=굃.button(0x90,0x18,(byte)channel,device);
-            Fader=굃.fader(0xE0, 0, (byte)channel,device);
-            FaderTouch=굃.button(0x90,0x68,(byte)channel,device);
+            VPot=Mackie_protocol.led(0xB0,0x10,(byte)channel,device);
+            VPotButton=Mackie_protocol.button(0x90,0x20,(byte)channel,device);
+            RecButton=Mackie_protocol.button(0x90,0x00,(byte)channel,device);
+            SoloButton=Mackie_protocol.button(0x90,0x08,(byte)channel,device);
+            MuteButton=Mackie_protocol.button(0x90,0x10,(byte)channel,device);
+            SelectButton=Mackie_protocol.button(0x90,0x18,(byte)channel,device);
+            Fader=Mackie_protocol.fader(0xE0, 0, (byte)channel,device);
+            FaderTouch=Mackie_protocol.button(0x90,0x68,(byte)channel,device);
             
             // The meter has one outbound and one inbound endpoint, both with status 0xD0.
-            MeterOut=굃.meter(0xD0,(byte)channel,device);
-            MeterIn=굃.meter_peak(0xD0,(byte)channel,device);
+            MeterOut=Mackie_protocol.meter(0xD0,(byte)channel,device);
+            MeterIn=Mackie_protocol.meter_peak(0xD0,(byte)channel,device);
 
             // The offset goes into the format, so blocks with different offsets get different
             // titles for the same channel number.
             string title=string.Format(StringTable.String213(),Selsato_Mackie.type_name,StringTable.String215(),offset,ChannelBlock.ChannelKey);
 
-            TitleControl=new 곥(string.Format(StringTable.String217(),title,channel),ChannelBlock.NameKey,ChannelBlock.NameKey,new 괛(),false,null,null,true,true);
-            SelectControl=new 곥(Selsato_Mackie.type_name,ChannelBlock.SelectKey,null,괮.page_range,false,null,position);
-            RecControl=new 곥(Selsato_Mackie.type_name,ChannelBlock.SelectSectionKey,null,괮.layer_range,false,null,position);
-            SectionControl=new 곥(string.Format(StringTable.String217(),title,channel),ChannelBlock.TitleKey,null,SectionSource,false,null,null,true,true);
+            TitleControl=new Button_Mackie(string.Format(StringTable.String217(),title,channel),ChannelBlock.NameKey,ChannelBlock.NameKey,new Value_Mackie(),false,null,null,true,true);
+            SelectControl=new Button_Mackie(Selsato_Mackie.type_name,ChannelBlock.SelectKey,null,Selsato_Mackie.page_range,false,null,position);
+            RecControl=new Button_Mackie(Selsato_Mackie.type_name,ChannelBlock.SelectSectionKey,null,Selsato_Mackie.layer_range,false,null,position);
+            SectionControl=new Button_Mackie(string.Format(StringTable.String217(),title,channel),ChannelBlock.TitleKey,null,SectionSource,false,null,null,true,true);
 
             // Built from the raw channel and offset. The touch control's title and value sources
             // are set on every Update.
-            TouchControl=new 곖(channel,offset);
+            TouchControl=new Touch_Button_Mackie(channel,offset);
         }
 
         //---------------------------------------------------------------------
@@ -107,7 +99,7 @@ namespace 곘
             // Unlike Update, an unset bank offset is not treated as zero: the record control
             // receives null, so it has no strip position until a bank offset exists.
             int position=Channel+Offset;
-            int? bankOffset=괮.channel_range.value;
+            int? bankOffset=Selsato_Mackie.channel_range.value;
             int? value;
             if(!bankOffset.HasValue) {
                 value=null;
@@ -121,9 +113,9 @@ namespace 곘
         //---------------------------------------------------------------------
         // Create_Controls
         //---------------------------------------------------------------------
-        public override List<곥> CreateControls()
+        public override List<Button_Mackie> CreateControls()
         {
-            return new List<곥>{
+            return new List<Button_Mackie>{
                 SelectControl,
                  RecControl,
                  TitleControl,
@@ -138,22 +130,22 @@ namespace 곘
             // Index of the mixer strip this hardware strip shows: channel plus block offset plus
             // the current bank offset; an unset bank offset counts as zero here. Example: channel
             // 3, offset 8, bank 16 gives strip 27.
-            int index = Channel+Offset+괮.channel_range.value.GetValueOrDefault();
+            int index = Channel+Offset+Selsato_Mackie.channel_range.value.GetValueOrDefault();
             // Computed from a second bank offset; nothing below reads it.
-            int secondaryIndex = Channel+Offset+괮.bank_range.value.GetValueOrDefault();
+            int secondaryIndex = Channel+Offset+Selsato_Mackie.bank_range.value.GetValueOrDefault();
 
-            곯 track;
-            track=괮.instance.page_at(index);
+            Page_Mackie track;
+            track=Selsato_Mackie.instance.page_at(index);
 
-            곥 nameControl=track?.get_button(StringTable.String196());
-            곥 primaryControl=null;
-            곥 selectControl=null;
-            곥 titleSource=null;
-            곥 valueSource=null;
+            Button_Mackie nameControl=track?.get_button(StringTable.String196());
+            Button_Mackie primaryControl=null;
+            Button_Mackie selectControl=null;
+            Button_Mackie titleSource=null;
+            Button_Mackie valueSource=null;
             string sectionText=null;
 
             string section;
-            string currentSection=괮.mode_button.state;
+            string currentSection=Selsato_Mackie.mode_button.state;
             section=currentSection;
 
             // The current section decides which track controls feed the knob, fader and name line,
@@ -177,15 +169,15 @@ namespace 곘
                 // this section; any other index leaves the primary control and label null.
                 switch(index) {
                     case 0:
-                    primaryControl=괮.current_page?.get_button(StringTable.String226());
+                    primaryControl=Selsato_Mackie.current_page?.get_button(StringTable.String226());
                     sectionText=StringTable.String226();
                     break;
                     case 1:
-                    primaryControl=괮.current_page?.get_button(StringTable.String227());
+                    primaryControl=Selsato_Mackie.current_page?.get_button(StringTable.String227());
                     sectionText=StringTable.String227();
                     break;
                     case 2:
-                    primaryControl=괮.current_page?.get_button(StringTable.String228());
+                    primaryControl=Selsato_Mackie.current_page?.get_button(StringTable.String228());
                     sectionText=StringTable.String228();
                     break;
                 }
@@ -207,7 +199,7 @@ namespace 곘
             //-------------------
             // Title in/out
             //-------------------
-            if(괮.shift_pressed&&!괮.vertical_fader.on) {
+            if(Selsato_Mackie.shift_pressed&&!Selsato_Mackie.vertical_fader.on) {
                 titleSource=TitleControl;
                 valueSource=track?.get_button(StringTable.String196());
             }
@@ -218,9 +210,9 @@ namespace 곘
             this.Send(TitleOut,titleSource,false);
             this.Send(NameOut,valueSource,false);
 
-            // When 곝괫 is set, the knob and fader swap roles: the knob drives the control chosen by
-            // 곗괢 and the fader drives the section's primary control.
-            if(괮.vertical_fader.on) {
+            // When vertical_fader is on, the knob and fader swap roles: the knob drives the control
+            // chosen by String196() and the fader drives the section's primary control.
+            if(Selsato_Mackie.vertical_fader.on) {
                 this.Send(VPot,nameControl,force);
                 this.Send(Fader,primaryControl,force);
             } else {
@@ -257,7 +249,7 @@ namespace 곘
     //---------------------------------------------------------------------
     // Block_Class_Global
     //---------------------------------------------------------------------
-    internal class GlobalBlock : 곔
+    internal class GlobalBlock : Mackie_part
     {
         // Initialize Controls
         public MasterFaderBlock Master=new MasterFaderBlock();
@@ -288,20 +280,20 @@ namespace 곘
     //---------------------------------------------------------------------
     public class MasterFaderBlock : MidiBlock
     {
-        private 곮 Fader;
-        private 곮 FaderTouch;
+        private Fader Fader;
+        private Fader FaderTouch;
 
         public MasterFaderBlock()
         {
-            this.Fader=굃.fader(0xE8,0,0,null);
-            this.FaderTouch=굃.button(0x90,0x70,0,null);
+            this.Fader=Mackie_protocol.fader(0xE8,0,0,null);
+            this.FaderTouch=Mackie_protocol.button(0x90,0x70,0,null);
         }
 
         public override void Update(bool force)
         {
-            // The master fader follows the 곗괢 control of the track returned by 괤(), or gets null
-            // when there is none.
-            this.Send(Fader,괮.instance.selected_layer()?.get_button(StringTable.String196()),force);
+            // The master fader follows the String196() control of the track returned by
+            // selected_layer(), or gets null when there is none.
+            this.Send(Fader,Selsato_Mackie.instance.selected_layer()?.get_button(StringTable.String196()),force);
         }
     }
     //---------------------------------------------------------------------
@@ -322,49 +314,49 @@ namespace 곘
         /// </summary>
         public const string PansAltKey="pans";
 
-        private 곮 PanGainButton;
-        private 곮 SendButton;
-        private 곮 PluginsButton;
-        private 곮 EqButton;
-        private 곮 DynamicsButton;
-        private 곮 InputsButton;
-        private 곮 GainButton;
-        private 곮 PanButton;
-        private 곮 SkipBackButton;
+        private Fader PanGainButton;
+        private Fader SendButton;
+        private Fader PluginsButton;
+        private Fader EqButton;
+        private Fader DynamicsButton;
+        private Fader InputsButton;
+        private Fader GainButton;
+        private Fader PanButton;
+        private Fader SkipBackButton;
 
-        public 곥 Section1Control;
-        public 곥 Section2Control;
-        public 곥 Section3Control;
-        public 곥 Section4Control;
-        public 곥 Section5Control;
-        public 곥 Section6Control;
+        public Button_Mackie Section1Control;
+        public Button_Mackie Section2Control;
+        public Button_Mackie Section3Control;
+        public Button_Mackie Section4Control;
+        public Button_Mackie Section5Control;
+        public Button_Mackie Section6Control;
 
         public AssignBlock()
         {
-            this.PanGainButton=굃.button(0x90,0x28,0,null);
-            this.SendButton=굃.button(0x90,0x29,0,null);
-            this.PluginsButton=굃.button(0x90,0x2A,0,null);
-            this.DynamicsButton=굃.button(0x90,0x2C,0,null);
-            this.InputsButton=굃.button(0x90,0x2D,0,null);
-            this.EqButton=굃.button(0x90,0x2B,0,null);
-            this.PanButton=굃.button(0x90,0x4B,0,null);
-            this.GainButton=굃.button(0x90,0x49,0,null);
-            this.SkipBackButton=굃.button(0x90,0x4A,0,null);
+            this.PanGainButton=Mackie_protocol.button(0x90,0x28,0,null);
+            this.SendButton=Mackie_protocol.button(0x90,0x29,0,null);
+            this.PluginsButton=Mackie_protocol.button(0x90,0x2A,0,null);
+            this.DynamicsButton=Mackie_protocol.button(0x90,0x2C,0,null);
+            this.InputsButton=Mackie_protocol.button(0x90,0x2D,0,null);
+            this.EqButton=Mackie_protocol.button(0x90,0x2B,0,null);
+            this.PanButton=Mackie_protocol.button(0x90,0x4B,0,null);
+            this.GainButton=Mackie_protocol.button(0x90,0x49,0,null);
+            this.SkipBackButton=Mackie_protocol.button(0x90,0x4A,0,null);
             
-            // All six section controls share one source, 괮.mode_button, and differ only in the section
+            // All six section controls share one source, Selsato_Mackie.mode_button, and differ only in the section
             // value each one stands for. The channel strips read the current section from the same
             // source.
-            this.Section1Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.TrackKey);
-            this.Section2Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.SendsKey);
-            this.Section3Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.PansKey);
-            this.Section4Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.PluginsKey);
-            this.Section5Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.PreampKey);
-            this.Section6Control=new 곥(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,괮.mode_button,false,null,AssignBlock.GainsKey);
+            this.Section1Control=new Button_Mackie(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,Selsato_Mackie.mode_button,false,null,AssignBlock.TrackKey);
+            this.Section2Control=new Button_Mackie(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,Selsato_Mackie.mode_button,false,null,AssignBlock.SendsKey);
+            this.Section3Control=new Button_Mackie(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,Selsato_Mackie.mode_button,false,null,AssignBlock.PansKey);
+            this.Section4Control=new Button_Mackie(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,Selsato_Mackie.mode_button,false,null,AssignBlock.PluginsKey);
+            this.Section5Control=new Button_Mackie(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,Selsato_Mackie.mode_button,false,null,AssignBlock.PreampKey);
+            this.Section6Control=new Button_Mackie(Selsato_Mackie.type_name,AssignBlock.AssignKey,null,Selsato_Mackie.mode_button,false,null,AssignBlock.GainsKey);
         }
 
-        public override List<곥> CreateControls()
+        public override List<Button_Mackie> CreateControls()
         {
-            return new List<곥>{Section1Control,
+            return new List<Button_Mackie>{Section1Control,
                                  Section2Control,
                                  Section3Control,
                                  Section4Control,
@@ -374,10 +366,10 @@ namespace 곘
 
         public override void Update(bool force)
         {
-            // When 굌괢 is set, the older button layout is used and only sections 1 and 3 are bound;
-            // otherwise sections 1, 3 and 5 go to the newer buttons. Sections 2, 4 and 6 are never
-            // sent from here.
-            if(괮.only_faders) {
+            // When only_faders is set, the older button layout is used and only sections 1 and 3 are
+            // bound; otherwise sections 1, 3 and 5 go to the newer buttons. Sections 2, 4 and 6 are
+            // never sent from here.
+            if(Selsato_Mackie.only_faders) {
                 // Legacy Buttons
                 this.Send(GainButton,Section1Control,force);
                 this.Send(PanButton,Section3Control,force);
@@ -396,30 +388,30 @@ namespace 곘
     {
         public const string FlipKey="flip";
 
-        public 곮 BankLeftButton;
-        public 곮 BankRightButton;
-        public 곮 ChannelLeftButton;
-        public 곮 ChannelRightButton;
-        public 곮 FlipButton;
-        public 곮 AltFlipButton;
+        public Fader BankLeftButton;
+        public Fader BankRightButton;
+        public Fader ChannelLeftButton;
+        public Fader ChannelRightButton;
+        public Fader FlipButton;
+        public Fader AltFlipButton;
 
-        private 곥 FlipControl;
+        private Button_Mackie FlipControl;
 
         public FlipBlock()
         {
-            this.BankLeftButton=굃.button(0x90,0x2E,0,null);
-            this.BankRightButton=굃.button(0x90,0x2F,0,null);
-            this.ChannelLeftButton=굃.button(0x90,0x30,0,null);
-            this.ChannelRightButton=굃.button(0x90,0x31,0,null);
-            this.FlipButton=굃.button(0x90,0x32,0,null);
-            this.AltFlipButton=굃.button(0x90,0x48,0,null);
+            this.BankLeftButton=Mackie_protocol.button(0x90,0x2E,0,null);
+            this.BankRightButton=Mackie_protocol.button(0x90,0x2F,0,null);
+            this.ChannelLeftButton=Mackie_protocol.button(0x90,0x30,0,null);
+            this.ChannelRightButton=Mackie_protocol.button(0x90,0x31,0,null);
+            this.FlipButton=Mackie_protocol.button(0x90,0x32,0,null);
+            this.AltFlipButton=Mackie_protocol.button(0x90,0x48,0,null);
 
-            this.FlipControl=new 곥(Selsato_Mackie.type_name,FlipBlock.FlipKey,null,괮.vertical_fader,false,null,null);
+            this.FlipControl=new Button_Mackie(Selsato_Mackie.type_name,FlipBlock.FlipKey,null,Selsato_Mackie.vertical_fader,false,null,null);
         }
 
-        public override List<곥> CreateControls()
+        public override List<Button_Mackie> CreateControls()
         {
-            return new List<곥>{FlipControl};
+            return new List<Button_Mackie>{FlipControl};
         }
 
         public override void Update(bool force)
@@ -432,9 +424,9 @@ namespace 곘
             this.Send(this.ChannelRightButton,null,force);
             this.Send(this.FlipButton,FlipControl,force);
 
-            // When 굌괿 is set, the alternate flip button mirrors the same flip control as the main
-            // one.
-            if(괮.only_pages) {
+            // When only_pages is set, the alternate flip button mirrors the same flip control as the
+            // main one.
+            if(Selsato_Mackie.only_pages) {
                 this.Send(this.AltFlipButton,FlipControl,force);
             }
         }
@@ -453,56 +445,56 @@ namespace 곘
         public const string OutputsKey="outputs";
         public const string UserKey="user";
 
-        private 곮 GlobalButton;
-        private 곮 MidiTracksButton;
-        private 곮 InputsButton;
-        private 곮 AudioTracksButton;
-        private 곮 InstrumentsButton;
-        private 곮 AuxButton;
-        private 곮 BussesButton;
-        private 곮 OutputsButton;
-        private 곮 UserButton;
-        private 곮 AltInstrumentsButton;
-        private 곮 AltAuxButton;
-        private 곮 AltOutputsButton;
+        private Fader GlobalButton;
+        private Fader MidiTracksButton;
+        private Fader InputsButton;
+        private Fader AudioTracksButton;
+        private Fader InstrumentsButton;
+        private Fader AuxButton;
+        private Fader BussesButton;
+        private Fader OutputsButton;
+        private Fader UserButton;
+        private Fader AltInstrumentsButton;
+        private Fader AltAuxButton;
+        private Fader AltOutputsButton;
 
-        private 곥 GlobalControl;
-        private 곥 MidiTracksControl;
-        private 곥 InputsControl;
-        private 곥 InstrumentsControl;
-        private 곥 AuxControl;
-        private 곥 OutputsControl;
-        private 곥 UserControl;
+        private Button_Mackie GlobalControl;
+        private Button_Mackie MidiTracksControl;
+        private Button_Mackie InputsControl;
+        private Button_Mackie InstrumentsControl;
+        private Button_Mackie AuxControl;
+        private Button_Mackie OutputsControl;
+        private Button_Mackie UserControl;
         
         public ViewBlock()
         {
-            this.GlobalButton=굃.button(0x90,0x33,0,null);
-            this.MidiTracksButton=굃.button(0x90,0x3E,0,null);
-            this.InputsButton=굃.button(0x90,0x3F,0,null);
-            this.AudioTracksButton=굃.button(0x90,0x40,0,null);
-            this.InstrumentsButton=굃.button(0x90,0x41,0,null);
-            this.AltInstrumentsButton=굃.button(0x90,0x4C,0,null);
-            this.AuxButton=굃.button(0x90,0x42,0,null);
-            this.BussesButton=굃.button(0x90,0x43,0,null);
-            this.AltAuxButton=굃.button(0x90,0x50,0,null);
-            this.OutputsButton=굃.button(0x90,0x44,0,null);
-            this.AltOutputsButton=굃.button(0x90,0x51,0,null);
-            this.UserButton=굃.button(0x90,0x45,0,null);
+            this.GlobalButton=Mackie_protocol.button(0x90,0x33,0,null);
+            this.MidiTracksButton=Mackie_protocol.button(0x90,0x3E,0,null);
+            this.InputsButton=Mackie_protocol.button(0x90,0x3F,0,null);
+            this.AudioTracksButton=Mackie_protocol.button(0x90,0x40,0,null);
+            this.InstrumentsButton=Mackie_protocol.button(0x90,0x41,0,null);
+            this.AltInstrumentsButton=Mackie_protocol.button(0x90,0x4C,0,null);
+            this.AuxButton=Mackie_protocol.button(0x90,0x42,0,null);
+            this.BussesButton=Mackie_protocol.button(0x90,0x43,0,null);
+            this.AltAuxButton=Mackie_protocol.button(0x90,0x50,0,null);
+            this.OutputsButton=Mackie_protocol.button(0x90,0x44,0,null);
+            this.AltOutputsButton=Mackie_protocol.button(0x90,0x51,0,null);
+            this.UserButton=Mackie_protocol.button(0x90,0x45,0,null);
             
-            // All view controls share the source 괮.filter_button and differ only in the view value each one
+            // All view controls share the source Selsato_Mackie.filter_button and differ only in the view value each one
             // stands for.
-            this.GlobalControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.GlobalKey);
-            this.MidiTracksControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.VirtualInputKey);
-            this.InputsControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.InputsKey);
-            this.InstrumentsControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.InstrumentsKey);
-            this.AuxControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.AuxsKey);
-            this.OutputsControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.OutputsKey);
-            this.UserControl=new 곥(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,괮.filter_button,false,null,ViewBlock.UserKey);
+            this.GlobalControl=new Button_Mackie(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,Selsato_Mackie.filter_button,false,null,ViewBlock.GlobalKey);
+            this.MidiTracksControl=new Button_Mackie(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,Selsato_Mackie.filter_button,false,null,ViewBlock.VirtualInputKey);
+            this.InputsControl=new Button_Mackie(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,Selsato_Mackie.filter_button,false,null,ViewBlock.InputsKey);
+            this.InstrumentsControl=new Button_Mackie(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,Selsato_Mackie.filter_button,false,null,ViewBlock.InstrumentsKey);
+            this.AuxControl=new Button_Mackie(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,Selsato_Mackie.filter_button,false,null,ViewBlock.AuxsKey);
+            this.OutputsControl=new Button_Mackie(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,Selsato_Mackie.filter_button,false,null,ViewBlock.OutputsKey);
+            this.UserControl=new Button_Mackie(Selsato_Mackie.type_name,ViewBlock.ViewKey,null,Selsato_Mackie.filter_button,false,null,ViewBlock.UserKey);
         }
 
-        public override List<곥> CreateControls()
+        public override List<Button_Mackie> CreateControls()
         {
-            return new List<곥>{GlobalControl,
+            return new List<Button_Mackie>{GlobalControl,
                                  InputsControl,
                                  MidiTracksControl,
                                  AuxControl,
@@ -513,9 +505,9 @@ namespace 곘
 
         public override void Update(bool force)
         {
-            // The Global button is sent only when 굌괢 is off; it shares note 0x33 with
-            // LegacySwitchButton in TransportBlock, which is sent only when 굌괢 is on.
-            if(!괮.only_faders) {
+            // The Global button is sent only when only_faders is off; it shares note 0x33 with
+            // LegacySwitchButton in TransportBlock, which is sent only when only_faders is on.
+            if(!Selsato_Mackie.only_faders) {
                 this.Send(GlobalButton,GlobalControl,force);
             }
 
@@ -524,9 +516,9 @@ namespace 곘
             this.Send(InstrumentsButton,InstrumentsControl,force);
             this.Send(OutputsButton,OutputsControl,force);
 
-            // Aux is sent only on the alternate button, so it reaches the surface only when 굌괿 is
-            // set.
-            if(괮.only_pages) {
+            // Aux is sent only on the alternate button, so it reaches the surface only when only_pages
+            // is set.
+            if(Selsato_Mackie.only_pages) {
                 this.Send(AltInstrumentsButton,InstrumentsControl,force);
                 this.Send(AltAuxButton,AuxControl,force);
                 this.Send(AltOutputsButton,OutputsControl,force);
@@ -538,40 +530,40 @@ namespace 곘
     //---------------------------------------------------------------------
     public class TransportBlock : MidiBlock
     {
-        public 곮 CursorLeftButton;
-        public 곮 CursorRightButton;
-        public 곮 CursorUpButton;
-        public 곮 CursorDownButton;
-        public 곮 RewindButton;
-        public 곮 ForwardButton;
-        public 곮 JogWheel;
-        public 곮 StopButton;
-        public 곮 PlayButton;
-        public 곮 RecordButton;
-        public 곮 SwitchButton;
-        public 곮 ScrubButton;
-        public 곮 AltSwitchButton;
-        public 곮 LegacySwitchButton;
-        public 곮 ClickButton;
+        public Fader CursorLeftButton;
+        public Fader CursorRightButton;
+        public Fader CursorUpButton;
+        public Fader CursorDownButton;
+        public Fader RewindButton;
+        public Fader ForwardButton;
+        public Fader JogWheel;
+        public Fader StopButton;
+        public Fader PlayButton;
+        public Fader RecordButton;
+        public Fader SwitchButton;
+        public Fader ScrubButton;
+        public Fader AltSwitchButton;
+        public Fader LegacySwitchButton;
+        public Fader ClickButton;
 
         public TransportBlock()
         {
-            this.CursorUpButton=굃.button(0x90,0x60,0,null);
-            this.CursorDownButton=굃.button(0x90,0x61,0,null);
-            this.CursorLeftButton=굃.button(0x90,0x62,0,null);
-            this.CursorRightButton=굃.button(0x90,0x63,0,null);
-            this.JogWheel=굃.fader_of(0xB0,0x3C);
-            this.RewindButton=굃.button(0x90,0x5B,0,null);
-            this.ForwardButton=굃.button(0x90,0x5C,0,null);
-            this.StopButton=굃.button(0x90,0x5D,0,null);
-            this.PlayButton=굃.button(0x90,0x5E,0,null);
-            this.RecordButton=굃.button(0x90,0x5F,0,null);
-            this.SwitchButton=굃.button(0x90,0x64,0,null);
-            this.ScrubButton=굃.button(0x90,0x65,0,null);
-            this.ClickButton=굃.button(0x90,0x59,0,null);
-            this.AltSwitchButton=굃.button(0x90,0x47,0,null);
+            this.CursorUpButton=Mackie_protocol.button(0x90,0x60,0,null);
+            this.CursorDownButton=Mackie_protocol.button(0x90,0x61,0,null);
+            this.CursorLeftButton=Mackie_protocol.button(0x90,0x62,0,null);
+            this.CursorRightButton=Mackie_protocol.button(0x90,0x63,0,null);
+            this.JogWheel=Mackie_protocol.fader_of(0xB0,0x3C);
+            this.RewindButton=Mackie_protocol.button(0x90,0x5B,0,null);
+            this.ForwardButton=Mackie_protocol.button(0x90,0x5C,0,null);
+            this.StopButton=Mackie_protocol.button(0x90,0x5D,0,null);
+            this.PlayButton=Mackie_protocol.button(0x90,0x5E,0,null);
+            this.RecordButton=Mackie_protocol.button(0x90,0x5F,0,null);
+            this.SwitchButton=Mackie_protocol.button(0x90,0x64,0,null);
+            this.ScrubButton=Mackie_protocol.button(0x90,0x65,0,null);
+            this.ClickButton=Mackie_protocol.button(0x90,0x59,0,null);
+            this.AltSwitchButton=Mackie_protocol.button(0x90,0x47,0,null);
             // Uses note 0x33, the same as ViewBlock's Global button.
-            this.LegacySwitchButton=굃.button(0x90,0x33,0,null);
+            this.LegacySwitchButton=Mackie_protocol.button(0x90,0x33,0,null);
         }
 
         public override void Update(bool force)
@@ -582,17 +574,17 @@ namespace 곘
             this.Send(CursorRightButton,null,force);
             this.Send(JogWheel,null,force);
 
-            // The record button is bound to the 곗괟 control of the track returned by 괤(), the same
-            // key the channel strip mute uses.
-            this.Send(RecordButton,괮.instance.selected_layer()?.get_button(StringTable.String230()),force);
+            // The record button is bound to the String230() control of the track returned by
+            // selected_layer(), the same key the channel strip mute uses.
+            this.Send(RecordButton,Selsato_Mackie.instance.selected_layer()?.get_button(StringTable.String230()),force);
 
-            곥 switchControl=괮.instance.selected_layer()?.get_button(StringTable.String245());
+            Button_Mackie switchControl=Selsato_Mackie.instance.selected_layer()?.get_button(StringTable.String245());
 
-            // Only one switch button is driven. 굌괢 takes precedence over 굌괿, and the default
-            // button is used when neither is set.
-            if(괮.only_faders) {
+            // Only one switch button is driven. only_faders takes precedence over only_pages, and the
+            // default button is used when neither is set.
+            if(Selsato_Mackie.only_faders) {
                 this.Send(LegacySwitchButton,switchControl,force);
-            } else if(괮.only_pages) {
+            } else if(Selsato_Mackie.only_pages) {
                 this.Send(AltSwitchButton,switchControl,force);
             } else {
                 this.Send(SwitchButton,switchControl,force);
@@ -604,13 +596,13 @@ namespace 곘
     //---------------------------------------------------------------------
     public class ShiftBlock : MidiBlock
     {
-        public 곮 ShiftButton;
-        public 곮 AltShiftButton;
+        public Fader ShiftButton;
+        public Fader AltShiftButton;
 
         public ShiftBlock()
         {
-            this.ShiftButton=굃.button(0x90,0x34,0,null);
-            this.AltShiftButton=굃.button(0x90,0x35,0,null);
+            this.ShiftButton=Mackie_protocol.button(0x90,0x34,0,null);
+            this.AltShiftButton=Mackie_protocol.button(0x90,0x35,0,null);
         }
 
         public override void Update(bool force)
@@ -631,9 +623,9 @@ namespace 곘
         //---------------------------------------------------------------------
         // METHOD CreateControls
         //---------------------------------------------------------------------
-        public virtual List<곥> CreateControls()
+        public virtual List<Button_Mackie> CreateControls()
         {
-            return new List<곥>();
+            return new List<Button_Mackie>();
         }
         #endregion CreateControls()
 
@@ -641,9 +633,9 @@ namespace 곘
         //---------------------------------------------------------------------
         // METHOD Send
         //---------------------------------------------------------------------
-        public void Send(곮 message,곥 control,bool force)
+        public void Send(Fader message,Button_Mackie control,bool force)
         {
-            괮.instance.assign(message,control,force);
+            Selsato_Mackie.instance.assign(message,control,force);
         }
         #endregion Send()
     }
