@@ -17,7 +17,7 @@ namespace cc
 
         public override void activate()
         {
-            activate((PortInfo)null, true);
+            activate(null, true);
         }
 
         public override int get_width()
@@ -84,7 +84,7 @@ namespace cc
         {
             if (faders_by_key == null)
             {
-                activate((PortInfo)null, false);
+                activate(null, false);
             }
             return faders_by_key;
         }

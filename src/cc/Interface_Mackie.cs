@@ -42,7 +42,7 @@ namespace cc
         public List<PortInfo> devices()
         {
             return Preferences.shared.bridges.Values
-                .Where(device => device.enabled && device.writerTother() == this)
+                .Where(device => device.enabled && device.writer() == this)
                 .OrderBy(device => device.order ?? int.MaxValue)
                 .ToList();
         }

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using 곘;
 using StringTable = App.Resources.StringTable;
-using Device_Mackie = Selsato.Midi.Control.PortInfo;
-using Rules_in_Mackie = 곘.GlobalBlock;
-using Strip_Mackie = 곘.ChannelBlock;
+using Selsato.Midi.Control;
 
 namespace cc
 {
@@ -17,7 +15,7 @@ namespace cc
 
         public override void activate()
         {
-            activate((Device_Mackie)null, true);
+            activate(null, true);
         }
 
         public override int get_width()
@@ -25,7 +23,7 @@ namespace cc
             return 1;
         }
 
-        public override void activate(Device_Mackie device = null, bool reload = true)
+        public override void activate(PortInfo device = null, bool reload = true)
         {
             strip_groups = new List<Fader_fader_mackie>();
             faders_by_key = new Dictionary<string, List<Fader>>();
@@ -37,14 +35,14 @@ namespace cc
             {
                 return;
             }
-            List<Device_Mackie> device_list = devices();
-            foreach (Device_Mackie item in device_list)
+            List<PortInfo> device_list = devices();
+            foreach (PortInfo item in device_list)
             {
                 strip_width = item.nameMatchesAlternate() ? 8 : 8;
                 only_pages = only_pages && item.nameMatches();
                 only_faders = only_faders && item.nameMatchesAlternate();
             }
-            rules = new Rules_in_Mackie();
+            rules = new GlobalBlock();
             for (int index = 0; index < device_list.Count; index++)
             {
                 Fader_fader_mackie group = new Fader_fader_mackie(device_list[index], index);
@@ -53,14 +51,14 @@ namespace cc
             activate(false);
             if (reload)
             {
-                activate((Device_Mackie)null);
+                activate(null);
             }
         }
 
         public void updateGeometry()
         {
             instance.activate(false);
-            instance.activate((Device_Mackie)null);
+            instance.activate(null);
         }
 
         public Layer_Mackie selected_layer()
@@ -72,7 +70,7 @@ namespace cc
             return null;
         }
 
-        public override void activate(Device_Mackie device = null)
+        public override void activate(PortInfo device = null)
         {
             foreach (Button_Mackie button in buttons())
             {
@@ -152,7 +150,7 @@ namespace cc
             {
                 if (has_full_length(message))
                 {
-                    activate((Device_Mackie)null);
+                    activate(null);
                 }
             }
             else
@@ -271,9 +269,9 @@ namespace cc
             return list ?? new List<Page_Mackie>();
         }
 
-        public List<Strip_Mackie> strips()
+        public List<ChannelBlock> strips()
         {
-            List<Strip_Mackie> list = new List<Strip_Mackie>();
+            List<ChannelBlock> list = new List<ChannelBlock>();
             foreach (Fader_fader_mackie group in strip_groups)
             {
                 list.AddRange(group.strips);
@@ -292,7 +290,7 @@ namespace cc
             {
                 page = page_range.max;
             }
-            foreach (Strip_Mackie strip in strips())
+            foreach (ChannelBlock strip in strips())
             {
                 Button_Mackie button = strip.SelectControl;
                 if (button.match(fader, message.value).HasValue)
@@ -315,7 +313,7 @@ namespace cc
             {
                 layer = layer_range.max;
             }
-            foreach (Strip_Mackie strip in strips())
+            foreach (ChannelBlock strip in strips())
             {
                 Button_Mackie button = strip.RecControl;
                 if (button.match(fader, message.value).HasValue)
@@ -525,7 +523,7 @@ namespace cc
             return result;
         }
 
-        private Rules_in_Mackie rules = new Rules_in_Mackie();
+        private GlobalBlock rules = new GlobalBlock();
         private List<Fader_fader_mackie> strip_groups = new List<Fader_fader_mackie>();
         private Dictionary<string, List<Fader>> faders_by_key = new Dictionary<string, List<Fader>>();
         private Dictionary<string, Button_Mackie> buttons_by_key = new Dictionary<string, Button_Mackie>();
@@ -555,7 +553,7 @@ namespace cc
         public const byte SECOND_ROW = 56;
         public const byte DISPLAY_LENGTH = 112;
 
-        public static Fader display(byte position, bool second_row, Device_Mackie device = null)
+        public static Fader display(byte position, bool second_row, PortInfo device = null)
         {
             byte offset = (byte)(position * 7);
             offset = (byte)(offset + (second_row ? 56 : 0));
@@ -569,7 +567,7 @@ namespace cc
             return fader;
         }
 
-        public static Fader led(byte status, byte data, byte offset, Device_Mackie device = null)
+        public static Fader led(byte status, byte data, byte offset, PortInfo device = null)
         {
             Messenger message = new Messenger(status, (byte)(data + offset));
             message.port = device?.inputPort;
@@ -578,7 +576,7 @@ namespace cc
             return fader;
         }
 
-        public static Fader button(byte status, byte data, byte offset = 0, Device_Mackie device = null)
+        public static Fader button(byte status, byte data, byte offset = 0, PortInfo device = null)
         {
             Messenger message = new Messenger(status, (byte)(data + offset));
             message.port = device?.inputPort;
@@ -587,7 +585,7 @@ namespace cc
             return fader;
         }
 
-        public static Fader fader(byte status, byte data, byte offset = 0, Device_Mackie device = null)
+        public static Fader fader(byte status, byte data, byte offset = 0, PortInfo device = null)
         {
             Messenger message = new Messenger((byte)(status + offset), data);
             message.port = device?.inputPort;
@@ -601,7 +599,7 @@ namespace cc
             return fader(status, data, 0, null);
         }
 
-        public static Fader meter(byte status, byte channel = 0, Device_Mackie device = null)
+        public static Fader meter(byte status, byte channel = 0, PortInfo device = null)
         {
             Messenger message = new Messenger(status, (byte)(channel * 16));
             message.port = device?.inputPort;
@@ -610,7 +608,7 @@ namespace cc
             return fader;
         }
 
-        public static Fader meter_peak(byte status, byte channel = 0, Device_Mackie device = null)
+        public static Fader meter_peak(byte status, byte channel = 0, PortInfo device = null)
         {
             Messenger message = new Messenger(status, (byte)(channel * 16));
             message.port = device?.inputPort;

@@ -268,11 +268,11 @@ namespace 곘
             {
                 var device = Preferences.shared.bridge(device_id);
 
-                // Returns silently when the bridge is missing, disconnected, disabled, or writerTother().is_enabled()
-                // is false.
+                // Returns silently when the bridge is missing, disconnected, disabled, or
+                // writer().is_enabled() is false.
                 if (device == null || !device.connected || !device.enabled) return;
 
-                if (!device.writerTother().is_enabled()) return;
+                if (!device.writer().is_enabled()) return;
 
                 // An event matching none of the checks leaves this null, and nothing is sent.
                 IMidiMessage midi_message = null;
@@ -518,17 +518,17 @@ namespace 곘
         /// <summary>
         /// A null device is ignored. Enabling also creates or updates its bridge.
         /// </summary>
-        public void SetInputEnabled(InputPortInformation input_device, bool toogle)
+        public void SetInputEnabled(InputPortInformation input_device, bool toggle)
         {
             if(input_device == null)
             {
                 return;
             }
 
-            input_device.available = toogle;
+            input_device.available = toggle;
             input_device.connected = true;
             
-            if (toogle)
+            if (toggle)
             {
                 var enabled_device = this.GetOrAddBridge(input_device);
                 enabled_device?.setup(input_device);
@@ -543,7 +543,7 @@ namespace 곘
             Selsato_Midi_Control.Views.PreferencesViewController.shared?.refresh();
         }
 
-        public void SetOutputEnabled(OutputPortInformation device, bool toogle)
+        public void SetOutputEnabled(OutputPortInformation device, bool toggle)
         {
             
             if (device == null)
@@ -551,10 +551,10 @@ namespace 곘
                 return;
             }
 
-            device.available = toogle;
-            device.connected = toogle;
+            device.available = toggle;
+            device.connected = toggle;
 
-            if (toogle)
+            if (toggle)
             {
                 var enabled_device = this.GetBridge(device);
                 enabled_device?.setup(device);
@@ -571,7 +571,7 @@ namespace 곘
             // Every bridge using this output is refreshed after the state change.
             foreach (var d in this.GetBridges(device))
             {
-                d.writerTother().activate(d, true);
+                d.writer().activate(d, true);
             }
         }
 

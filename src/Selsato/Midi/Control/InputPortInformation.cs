@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 namespace Selsato.Midi.Control
 {
     /// <summary>
-    /// Input endpoint that opens a Windows MidiInPort and sends received messages to Midi.shared.
+    /// Input endpoint that opens a Windows MidiInPort and sends received messages to MidiBridge.shared.
     /// </summary>
     public class InputPortInformation : PortInformation
     {

@@ -9,8 +9,6 @@ using Selsato_Midi_Control;
 using Newtonsoft.Json;
 using cc;
 using 곘;
-using MidiMessage = cc.Messenger;
-using PortWriterOther = cc.Interface_Mackie;
 
 namespace Selsato.Midi.Control
 {
@@ -99,7 +97,7 @@ namespace Selsato.Midi.Control
                     if (value == _enabled) return;
                     _enabled = value;
                     // setup is not awaited; it opens or closes the ports in the background and
-                    // then calls setupPorts itself, so setupPorts runs a second time.
+                    // then calls Refresh itself, so Refresh runs a second time.
                     setup();
                     Preferences.shared?.Save();
                     MidiBridge.shared.Refresh(this);
@@ -177,7 +175,7 @@ namespace Selsato.Midi.Control
             set
             {
                
-                // _order is never assigned here; the new value goes to Midi.shared.setupPorts, and
+                // _order is never assigned here; the new value goes to MidiBridge.shared.Reorder, and
                 // the field keeps its old value unless that call stores it.
                 Selsato_Midi_Control.App.shared.dispatchQueue.DispatchAsync(() =>
                 {
@@ -206,7 +204,7 @@ namespace Selsato.Midi.Control
             {
                 // Gives the choices 1 through N, where N is the number of Mackie ports, with at
                 // least one entry; for example, 3 ports give [1, 2, 3], and 0 ports give [1].
-                var count = ((PortWriterOther)Selsato_Mackie.instance).devices().Count;
+                var count = Selsato_Mackie.instance.devices().Count;
                 if(count < 1) count = 1;
                 return Enumerable.Range(1, count).ToList();
             }
@@ -238,7 +236,7 @@ namespace Selsato.Midi.Control
 
         /// <summary>
         /// With a port given, only that port is opened or closed; otherwise both are handled.
-        /// setupPorts always runs at the end, even when nothing changed.
+        /// Refresh always runs at the end, even when nothing changed.
         /// </summary>
         public async Task setup(PortInformation port = null)
         {
@@ -270,24 +268,24 @@ namespace Selsato.Midi.Control
             MidiBridge.shared.Refresh(this);
         }
 
-        public void write(MidiMessage message)
+        public void write(Messenger message)
         {
-            writerTother().message_arrived(message);
+            writer().message_arrived(message);
         }
 
         public void write()
         {
-            writerTother().activate(this);
+            writer().activate(this);
         }
 
-        public void doWrite(MidiMessage message)
+        public void doWrite(Messenger message)
         {
             // Messages are sent under the input port's id, so this throws when there is no input
             // port.
             MidiBridge.shared.Send(inputPort.id, message);
         }
 
-        public PortWriterOther writerTother()
+        public Interface_Mackie writer()
         {
             switch (mode)
             {
@@ -315,6 +313,6 @@ namespace Selsato.Midi.Control
             return DeviceNames.matchesAlternate(_inputPort?.name ?? "");
         }
 
-        public bool isMackieLicensedOrTrial => ((PortWriterOther)Selsato_Mackie.instance).is_enabled();
+        public bool isMackieLicensedOrTrial => ((Interface_Mackie)Selsato_Mackie.instance).is_enabled();
     }
 }
