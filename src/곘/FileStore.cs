@@ -41,14 +41,12 @@ namespace 곘
         public static string GetDataFolder()
         {
             string path = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify);
-            string file = Path.Combine(path, AppName);
-            return file;
+            return Path.Combine(path, AppName);
         }
 
         public static string GetFileName(string path)
         {
-            string file = Path.GetFileName(path);
-            return file;
+            return Path.GetFileName(path);
         }
 
         /// <summary>
@@ -100,8 +98,7 @@ namespace 곘
 
         public static string GetPathInDataFolder(string name)
         {
-            string file = Path.Combine(DataFolder, name);
-            return file;
+            return Path.Combine(DataFolder, name);
         }
 
         /// <summary>
@@ -116,13 +113,13 @@ namespace 곘
                 if (!File.Exists(path)) return null;
 
                 string json = File.ReadAllText(path);
-                DeviceStore preferences = JsonConvert.DeserializeObject<DeviceStore>(json);
+                DeviceStore store = JsonConvert.DeserializeObject<DeviceStore>(json);
 
                 // The throw lands in the catch below, so a negative version gives the caller null,
                 // just as a missing file does.
-                if (preferences != null && preferences.version < 0) throw new Exception(StringTable.String73());
+                if (store != null && store.version < 0) throw new Exception(StringTable.String73());
 
-                return preferences;
+                return store;
             }
             catch (Exception exc)
             {
@@ -141,9 +138,7 @@ namespace 곘
                 if (!File.Exists(PreferencesFilePath)) return null;
 
                 string json = File.ReadAllText(PreferencesFilePath);
-                Preferences preferences = JsonConvert.DeserializeObject<Preferences>(json);
-
-                return preferences;
+                return JsonConvert.DeserializeObject<Preferences>(json);
             }
             catch (Exception exc)
             {
@@ -193,8 +188,7 @@ namespace 곘
         {
             try
             {
-                string json = File.ReadAllText(StringTable.String75());
-                return json;
+                return File.ReadAllText(StringTable.String75());
             }
             catch (Exception exc)
             {

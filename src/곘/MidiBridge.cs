@@ -241,7 +241,6 @@ namespace 곘
             {
                 foreach (var pair in pendingEvents)
                 {
-                    var identifier = pair.Key;
                     var midi_event = pair.Value;
                     Console.primary(StringTable.String88(), StringTable.String95(), midi_event.ToString());
 
@@ -316,8 +315,7 @@ namespace 곘
             var port_id = port?.DeviceId;
             if (port_id == null) return null;
 
-            var device = Preferences.shared.bridge(port_id);
-            return device;
+            return Preferences.shared.bridge(port_id);
         }
 
         /// <summary>
@@ -326,12 +324,12 @@ namespace 곘
         /// </summary>
         InputPortInformation GetOrAddInput(DeviceInformation info)
         {
-            string s = info?.Id;
-            var device = Preferences.shared.inputPort(s);
+            string id = info?.Id;
+            var device = Preferences.shared.inputPort(id);
             if (device == null)
             {
                 device = new InputPortInformation(info);
-                Preferences.shared.add(s, device);
+                Preferences.shared.add(id, device);
             }
             else
             {
@@ -342,12 +340,12 @@ namespace 곘
 
         OutputPortInformation GetOrAddOutput(DeviceInformation info)
         {
-            string s = info?.Id;
-            var device = Preferences.shared.outputPort(s);
+            string id = info?.Id;
+            var device = Preferences.shared.outputPort(id);
             if (device == null)
             {
                 device = new OutputPortInformation(info);
-                Preferences.shared.add(s, device);
+                Preferences.shared.add(id, device);
             }
             else
             {
@@ -360,15 +358,15 @@ namespace 곘
         /// The bridge is keyed by the input's id, and a null input gives null. Ports are filled
         /// only while unset, so an existing pairing is never overwritten.
         /// </summary>
-        PortInfo GetOrAddBridge(InputPortInformation input) // Input
+        PortInfo GetOrAddBridge(InputPortInformation input)
         {
-            string s = input?.id;
-            if (s == null) return null;
-            var device = Preferences.shared.bridge(s);
+            string id = input?.id;
+            if (id == null) return null;
+            var device = Preferences.shared.bridge(id);
             if (device == null)
             {
                 device = new PortInfo(input);
-                Preferences.shared.add(s, device);
+                Preferences.shared.add(id, device);
             }
 
             if (device.outputPort == null)
@@ -387,18 +385,17 @@ namespace 곘
             return device;
         }
 
-        PortInfo GetBridge(OutputPortInformation output) // Choice
+        PortInfo GetBridge(OutputPortInformation output)
         {
             var inputDevice = this.FindInput(output);
-            var outputDevice = this.GetOrAddBridge(inputDevice);
-            return outputDevice;
+            return this.GetOrAddBridge(inputDevice);
         }
 
         /// <summary>
         /// When several inputs match, the last one in enumeration order wins. Returns null when
         /// none match.
         /// </summary>
-        InputPortInformation FindInput(OutputPortInformation output) // Choice
+        InputPortInformation FindInput(OutputPortInformation output)
         {
             InputPortInformation inputDevice = null;
             foreach (var input_port in Preferences.shared.inputs.Values)
@@ -415,7 +412,7 @@ namespace 곘
         /// When several outputs match, the last one in enumeration order wins. Returns null when
         /// none match.
         /// </summary>
-        OutputPortInformation FindOutput(InputPortInformation input) // Input
+        OutputPortInformation FindOutput(InputPortInformation input)
         {
             OutputPortInformation outputDevice = null;
             foreach (var output_device in Preferences.shared.outputs.Values)
@@ -500,9 +497,6 @@ namespace 곘
             });
         }
 
-        /// <summary>
-        /// The cast to PortInformation picks the overload to call with null.
-        /// </summary>
         public void ResetUnavailable()
         {
             foreach (var pair in Preferences.shared.bridges)
@@ -510,7 +504,7 @@ namespace 곘
                 var device = pair.Value;
                 if (!device.available)
                 {
-                    device.setup((PortInformation)null);
+                    device.setup();
                 }
             }
         }
@@ -577,10 +571,9 @@ namespace 곘
 
         public void RefreshBridges(OutputPortInformation device)
         {
-            var inputs = this.GetBridges(device);
-            foreach (var input in inputs)
+            foreach (var bridge in this.GetBridges(device))
             {
-                input.write();
+                bridge.write();
             }
         }
 
@@ -589,15 +582,15 @@ namespace 곘
         /// </summary>
         public List<PortInfo> GetBridges(OutputPortInformation outputDevice)
         {
-            var inputs = new List<PortInfo>();
-            foreach (var input in Preferences.shared.bridges.Values.ToList())
+            var bridges = new List<PortInfo>();
+            foreach (var bridge in Preferences.shared.bridges.Values.ToList())
             {
-                if (input.outputPort?.id == outputDevice.id)
+                if (bridge.outputPort?.id == outputDevice.id)
                 {
-                    inputs.Add(input);
+                    bridges.Add(bridge);
                 }
             }
-            return inputs;
+            return bridges;
         }
     }
 

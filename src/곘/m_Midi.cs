@@ -131,11 +131,8 @@ namespace 곘
             // the current bank offset; an unset bank offset counts as zero here. Example: channel
             // 3, offset 8, bank 16 gives strip 27.
             int index = Channel+Offset+Selsato_Mackie.channel_range.value.GetValueOrDefault();
-            // Computed from a second bank offset; nothing below reads it.
-            int secondaryIndex = Channel+Offset+Selsato_Mackie.bank_range.value.GetValueOrDefault();
 
-            Page_Mackie track;
-            track=Selsato_Mackie.instance.page_at(index);
+            Page_Mackie track=Selsato_Mackie.instance.page_at(index);
 
             Button_Mackie nameControl=track?.get_button(StringTable.String196());
             Button_Mackie primaryControl=null;
@@ -144,9 +141,7 @@ namespace 곘
             Button_Mackie valueSource=null;
             string sectionText=null;
 
-            string section;
-            string currentSection=Selsato_Mackie.mode_button.state;
-            section=currentSection;
+            string section=Selsato_Mackie.mode_button.state;
 
             // The current section decides which track controls feed the knob, fader and name line,
             // and whether the title shows the track or the section label.
@@ -243,7 +238,7 @@ namespace 곘
             }
         }
     }
-    #endregion Blheeks
+    #endregion Blocks
 
     #region Global
     //---------------------------------------------------------------------
@@ -264,12 +259,12 @@ namespace 곘
         /// </summary>
         public override List<MidiBlock> blocks()
         {
-            return new List<MidiBlock>{(MidiBlock)Master,
-                                (MidiBlock)Assign,
-                                (MidiBlock)View,
-                                (MidiBlock)Flip,
-                                (MidiBlock)Transport,
-                                (MidiBlock)Shift};
+            return new List<MidiBlock>{Master,
+                                Assign,
+                                View,
+                                Flip,
+                                Transport,
+                                Shift};
         }
     }
     #endregion Global
