@@ -555,10 +555,10 @@ namespace cc
 
         public static Fader display(byte position, bool second_row, PortInfo device = null)
         {
-            byte offset = (byte)(position * 7);
-            offset = (byte)(offset + (second_row ? 56 : 0));
+            byte offset = (byte)(position * CELL_WIDTH);
+            offset = (byte)(offset + (second_row ? SECOND_ROW : 0));
             List<byte> data = device?.xt == true ? new List<byte>(xt_header) : new List<byte>(main_header);
-            data.Add((byte)18);
+            data.Add(LCD_COMMAND);
             data.Add(offset);
             Messenger message = new Messenger(data);
             message.port = device?.inputPort;
@@ -618,30 +618,30 @@ namespace cc
         }
 
         public static readonly byte[] manufacturer = { 0, 0, 102 };
-        public static readonly List<byte> main_header = new List<byte>() { 240, manufacturer[0], manufacturer[1], manufacturer[2], 20 };
-        public static readonly List<byte> xt_header = new List<byte>() { 240, manufacturer[0], manufacturer[1], manufacturer[2], 21 };
+        public static readonly List<byte> main_header = new List<byte>() { 240, manufacturer[0], manufacturer[1], manufacturer[2], MAIN_DEVICE };
+        public static readonly List<byte> xt_header = new List<byte>() { 240, manufacturer[0], manufacturer[1], manufacturer[2], XT_DEVICE };
 
         public class Label
         {
             public static string makePage(string text)
             {
                 text = text ?? StringTable.String246();
-                if (text.Length > 7)
+                if (text.Length > CELL_WIDTH)
                 {
                     text = Short_names.shorten(text);
                 }
-                if (text.Length > 7)
+                if (text.Length > CELL_WIDTH)
                 {
                     text = Short_names.abbreviate(text);
                 }
-                float padding = (7 - text.Length) / 2;
+                float padding = (CELL_WIDTH - text.Length) / 2;
                 padding = padding > 0f ? padding : 0f;
                 int width = text.Length + (int)padding;
                 text = text.PadLeft(width, ' ');
-                text = text.PadRight(7, ' ');
-                if (text.Length > 7)
+                text = text.PadRight(CELL_WIDTH, ' ');
+                if (text.Length > CELL_WIDTH)
                 {
-                    text = text.Substring(0, 7);
+                    text = text.Substring(0, CELL_WIDTH);
                 }
                 return text;
             }
