@@ -55,7 +55,7 @@ namespace cc
             }
         }
 
-        public override List<Button_Mackie> activeLefts()
+        public override List<Button_Mackie> activeButtons()
         {
             return new List<Button_Mackie>();
         }

@@ -23,7 +23,7 @@ namespace cc
         public abstract int get_width();
         public abstract void activate(PortInfo device = null, bool reload = true);
         public abstract void activate(PortInfo device = null);
-        public abstract List<Button_Mackie> activeLefts();
+        public abstract List<Button_Mackie> activeButtons();
         public abstract List<Fader> faders_with(string key);
         public abstract void message_arrived(Messenger message);
         public abstract bool has_to_skip();
@@ -62,7 +62,7 @@ namespace cc
         /// </summary>
         public List<Button_Mackie> buttons()
         {
-            List<Button_Mackie> list = new List<Button_Mackie>(activeLefts());
+            List<Button_Mackie> list = new List<Button_Mackie>(activeButtons());
             foreach (Page_Mackie page in pages())
             {
                 list.AddRange(page.controls);

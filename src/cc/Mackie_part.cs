@@ -31,11 +31,11 @@ namespace cc
     /// <summary>
     /// The eight channel strips of one device; the device's index places them in the bank.
     /// </summary>
-    public class Fader_fader_mackie : Mackie_part
+    public class StripGroup_Mackie : Mackie_part
     {
         public List<ChannelBlock> strips = new List<ChannelBlock>();
 
-        public Fader_fader_mackie(PortInfo device, int index)
+        public StripGroup_Mackie(PortInfo device, int index)
         {
             for (int channel = 0; channel < 8; channel++)
             {

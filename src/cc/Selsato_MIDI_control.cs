@@ -25,7 +25,7 @@ namespace cc
 
         public override void activate(PortInfo device = null, bool reload = true)
         {
-            strip_groups = new List<Fader_fader_mackie>();
+            strip_groups = new List<StripGroup_Mackie>();
             faders_by_key = new Dictionary<string, List<Fader>>();
             buttons_by_key = new Dictionary<string, Button_Mackie>();
             strip_width = 0;
@@ -45,7 +45,7 @@ namespace cc
             rules = new GlobalBlock();
             for (int index = 0; index < device_list.Count; index++)
             {
-                Fader_fader_mackie group = new Fader_fader_mackie(device_list[index], index);
+                StripGroup_Mackie group = new StripGroup_Mackie(device_list[index], index);
                 strip_groups.Add(group);
             }
             activate(false);
@@ -76,20 +76,20 @@ namespace cc
             {
                 button.bind(this, device, true);
             }
-            foreach (Fader_fader_mackie group in strip_groups)
+            foreach (StripGroup_Mackie group in strip_groups)
             {
                 group.refresh();
             }
         }
 
-        public List<Mackie_part> muter_rules()
+        public List<Mackie_part> all_parts()
         {
             List<Mackie_part> parts = new List<Mackie_part>() { rules };
             parts.AddRange(strip_groups);
             return parts;
         }
 
-        public override List<Button_Mackie> activeLefts()
+        public override List<Button_Mackie> activeButtons()
         {
             return buttons_by_key.Values.ToList();
         }
@@ -196,7 +196,7 @@ namespace cc
             update_bank_range();
             update_page();
             update_layer();
-            foreach (Mackie_part part in muter_rules())
+            foreach (Mackie_part part in all_parts())
             {
                 part.activate(refresh);
             }
@@ -272,7 +272,7 @@ namespace cc
         public List<ChannelBlock> strips()
         {
             List<ChannelBlock> list = new List<ChannelBlock>();
-            foreach (Fader_fader_mackie group in strip_groups)
+            foreach (StripGroup_Mackie group in strip_groups)
             {
                 list.AddRange(group.strips);
             }
@@ -456,7 +456,7 @@ namespace cc
                 return true;
             }
             button = translate(button, message);
-            foreach (Button_Mackie item in activeLefts())
+            foreach (Button_Mackie item in activeButtons())
             {
                 if (button.key == item.key || button.group != null && button.group == item.group)
                 {
@@ -513,7 +513,7 @@ namespace cc
             {
                 return new List<Button_Mackie>() { button };
             }
-            foreach (Button_Mackie item in activeLefts())
+            foreach (Button_Mackie item in activeButtons())
             {
                 if (item.group == group)
                 {
@@ -524,7 +524,7 @@ namespace cc
         }
 
         private GlobalBlock rules = new GlobalBlock();
-        private List<Fader_fader_mackie> strip_groups = new List<Fader_fader_mackie>();
+        private List<StripGroup_Mackie> strip_groups = new List<StripGroup_Mackie>();
         private Dictionary<string, List<Fader>> faders_by_key = new Dictionary<string, List<Fader>>();
         private Dictionary<string, Button_Mackie> buttons_by_key = new Dictionary<string, Button_Mackie>();
 
