@@ -634,5 +634,5 @@ namespace 곘
         }
         #endregion Send()
     }
-    #endregion Class
+    #endregion Controls
 }
